@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class AudioCheckBox : MonoBehaviour
+{
+	public GameObject tick;
+	public string field;
+
+	public bool isTicked;
+
+	public void FirstActivate()
+	{
+		// Any field other than the SFX key is treated as music.
+		if (field == MenuUI.kSFXVolume)
+			isTicked = MenuUI.sFXVolume > 0 ? true : false;
+		else
+			isTicked = MenuUI.musicVolume > 0 ? true : false;
+		tick.SetActive(isTicked);
+	}
+
+	public void ClickThisButton()
+	{
+		isTicked = !isTicked;
+		tick.SetActive(isTicked);
+
+		// Sound is either fully on (1) or muted (0); there is no partial volume here.
+		float num = isTicked ? 1 : 0;
+
+
+		if (field == MenuUI.kSFXVolume)
+		{
+			MenuUI.sFXVolume = num;
+			MenuUI.AdjustSFXVolume(num);
+		}
+		else
+		{
+			MenuUI.musicVolume = num;
+			
+			// Music playback needs the menu instance; the stored value still changes without it.
+			if(MenuUI.instance != null)
+				MenuUI.instance.AdjustMusicVoume(num);
+		}
+		MenuUI.UpdateAudioData();
+	}
+
+
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+public class Car : Vehicles
+{
+
+    public UnityStandardAssets.Utility.WaypointProgressTracker wp;
+    public UnityStandardAssets.Vehicles.Car.CarAIControl carAI;
+
+    /// <summary>
+    /// Gravity, which BaseAwake turned off in Awake, comes back here. The camera follows after 0.75
+    /// s.
+    /// </summary>
+    public override void Start()
+    {
+        timeToSetCameraFollowVehicle = 0.75f;
+        rigid.useGravity = true;
+        carAI = GetComponent<UnityStandardAssets.Vehicles.Car.CarAIControl>();
+        wp = GetComponent<UnityStandardAssets.Utility.WaypointProgressTracker>();
+
+        base.Start();
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        // Only enemy cars can fail the mission by escaping.
+        if(!isEnemyCar)
+        {
+            return;
+        }
+        // hasEscaped makes a second trigger with an escape point fail nothing more.
+        if (other.gameObject.tag == "CarEscapePoint" && hasEscaped == false)
+        {
+            GameController.gc.SetMissionStatusFailed();
+            hasEscaped = true;
+        }
+    }
+
+    public override void SlowMotion(bool isKinematic)
+    {
+        carAI.isOnslowMotion = isKinematic;
+        wp.isOnslowMotion = isKinematic;
+
+        if(isKinematic)
+        {
+            // Once slow motion begins, the car stops listening. Its AI is never told that slow
+            // motion ended.
+            GameController.OnSlowMotion -= SlowMotion;
+        }
+    }
+
+    public override void RemoveCircuit()
+    {
+        GetComponent<UnityStandardAssets.Utility.WaypointProgressTracker>().SetForward();
+    }
+
+    private void Awake()
+    {
+        AS_Bullet.SetFactorMuzzle(true);
+        BaseAwake();
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class EStop : MonoBehaviour
+{
+    public bool used = false;
+
+}
