@@ -48,3 +48,115 @@ public struct casthitG
     /// </summary>
     public float damage;
 }
+
+/// <summary>
+/// The kill-shot camera. A mission bullet slows time and this camera follows the bullet, then the
+/// body part it hit (ObjectLookAt) or the vehicle (targetFollowAfterHit), until GameController ends
+/// the slow motion or ClearAll runs.
+/// </summary>
+[RequireComponent(typeof(Camera))]
+public class AS_ActionCamera : MonoBehaviour
+{
+    public static AS_ActionCamera aac;
+
+    /// <summary>
+    /// inSlowMotion: this camera is following a mission bullet. inSlowAnimation mirrors GameController.
+    /// </summary>
+    public bool inSlowMotion, inSlowAnimation;
+    public GameObject targetFollowAfterHit, ObjectLookAt;
+    public float followSpeed = 50;
+
+    bool anotherTimeSystem, lookAtMovingObject;
+    AS_Bullet bullet;
+    Camera cam;
+
+    void Awake()
+    {
+        aac = this;
+        AS_SniperKit.ActionCam = this;
+        cam = GetComponent<Camera>();
+        cam.enabled = false;
+    }
+
+    public void FollowBullet(AS_Bullet missionBullet)
+    {
+        bullet = missionBullet;
+        ObjectLookAt = null;
+        inSlowMotion = true;
+        cam.enabled = true;
+        transform.position = bullet.transform.position;
+        transform.rotation = bullet.transform.rotation;
+        GameController.gc.SetSlowMotion();
+        Time.timeScale = GameController.gc.timeScale;
+
+        // A target on a vehicle: the camera moves on to the vehicle once it has followed the bullet a while.
+        Human h = GameController.gc.lstCastHits[0].hit.collider.GetComponentInParent<Human>();
+        if (h && h.myVehicles && !AP_BulletFollowPreset.alreadySetMovingTarget)
+            StartCoroutine(SetMovingTarget(h.myVehicles));
+    }
+
+    System.Collections.IEnumerator SetMovingTarget(Vehicles v)
+    {
+        AP_BulletFollowPreset.alreadySetMovingTarget = true;
+        yield return new WaitForSeconds(v.timeToSetCameraFollowVehicle);
+        targetFollowAfterHit = v.camPos ? v.camPos : v.gameObject;
+    }
+
+    void LateUpdate()
+    {
+        if (!inSlowMotion)
+            return;
+        // GameController ended the slow motion; only a moving target keeps the camera on.
+        if (!inSlowAnimation && !lookAtMovingObject)
+        {
+            DisableAllCamera();
+            return;
+        }
+        GameObject target = ObjectLookAt ? ObjectLookAt : targetFollowAfterHit ? targetFollowAfterHit : bullet ? bullet.gameObject : null;
+        if (!target)
+            return;
+        Vector3 p = target.transform.position;
+        float dt = anotherTimeSystem ? Time.unscaledDeltaTime : Time.deltaTime;
+        transform.position = Vector3.MoveTowards(transform.position, p - (p - transform.position).normalized * AP_BulletFollowPreset.camHitActionDistance, followSpeed * dt);
+        transform.LookAt(p);
+    }
+
+    /// <summary>
+    /// true: the camera moves in real time (result screen, pause); false: in game time again.
+    /// </summary>
+    public void SetAnotherTimeSytem(bool another)
+    {
+        anotherTimeSystem = another;
+    }
+
+    public void SetTimeLookAtMovingObject()
+    {
+        lookAtMovingObject = true;
+    }
+
+    public void ClearWhenTargetExplode(GameObject target)
+    {
+        if (targetFollowAfterHit == target)
+        {
+            targetFollowAfterHit = null;
+            lookAtMovingObject = false;
+        }
+    }
+
+    /// <summary>
+    /// Ends a slow motion that did not finish the mission: back to normal time and the player's view.
+    /// </summary>
+    public void ClearAll()
+    {
+        DisableAllCamera();
+        GameController.gc.ExitSlowMotion();
+        Time.timeScale = 1;
+    }
+
+    public void DisableAllCamera()
+    {
+        inSlowMotion = lookAtMovingObject = false;
+        bullet = null;
+        cam.enabled = false;
+    }
+}

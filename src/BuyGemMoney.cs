@@ -30,12 +30,14 @@ public class BuyGemMoney : MonoBehaviour
             moneyBuy.SetActive(true);
             moneyTxt.text = moneyCost.ToString();
         }
+        else moneyBuy.SetActive(false);
         if (GunInfo.upgradeMenuActive || GunInfo.canBuyWithGem)
         {
             gemCost = GunInfo.buyGemCost;
             gemBuy.SetActive(true);
             gemTxt.text = gemCost.ToString();
         }
+        else gemBuy.SetActive(false);
 
     }
 
@@ -104,8 +106,8 @@ public class BuyGemMoney : MonoBehaviour
         else
             curCos = moneyCost;
 
-        // Adds a handler on every click and none is removed here, so repeated clicks may confirm
-        // more than once.
+        // The last buyer's pending handler is removed first, so one Yes confirms once.
+        if (Dialog.instance.curInstance) Dialog.OnPurchased -= Dialog.instance.curInstance.SetOnConfirm;
         Dialog.OnPurchased += SetOnConfirm;
 
         if (gunPerma)
@@ -113,7 +115,7 @@ public class BuyGemMoney : MonoBehaviour
         else
             MenuUI.instance.SetActiveConfirm(0);
         
-        // The dialog keeps this instance so its confirm reaches this item's costs.
+        // Kept so the next click can remove this instance's handler if it is still pending.
         Dialog.instance.curInstance = this;
         Dialog.instance.SetPurchasedInfo(curCos, curPurChasedByGem, gunPerma);
 

@@ -40,10 +40,9 @@ public class Car : Vehicles
         carAI.isOnslowMotion = isKinematic;
         wp.isOnslowMotion = isKinematic;
 
-        if(isKinematic)
+        if(!isKinematic)
         {
-            // Once slow motion begins, the car stops listening. Its AI is never told that slow
-            // motion ended.
+            // Once slow motion ends, the car stops listening, as HeliControl does.
             GameController.OnSlowMotion -= SlowMotion;
         }
     }

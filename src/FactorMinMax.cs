@@ -11,7 +11,7 @@ public class FactorMinMax
     public float maxValue;
     public bool reverse;
 
-    public FactorMinMax(string fField, float fMin, float fMax, bool rev)
+    public FactorMinMax(string fField, float fMin, float fMax, bool rev = false)
     {
         this.field = fField;
         this.minValue = fMin;

@@ -11,7 +11,7 @@ public class FailedMenu : SubMenu {
     /// Texts are filled only after the game has started. The menu then hides itself until needed.
     /// </summary>
     public override void FirstActivate() {
-		if (MenuUI.started) {
+		if (GameController.started) {
 			txtBrief.text = MenuUI.curScene.sceneData.brief;
 			txtDescription.text = MenuUI.curScene.sceneData.failedDescription;
 		}

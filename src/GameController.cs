@@ -503,6 +503,9 @@ public class GameController : MonoBehaviour {
             }
         }
 
+        if (hasOverTime) {
+            SetCountOverTime();
+        }
 
     }
 

@@ -56,6 +56,7 @@ public class Helicopter : MonoBehaviour
 		}
 
 		stopTarget = lstV3[0];
+		startDir = (stopTarget - transform.position).normalized;
 	}
 
 

@@ -896,6 +896,7 @@ public abstract class Human : DamManage
 		matHuman.hasGun = false;
 		anim.SetBool("hasGun", false); 
 		matHuman.gunObject=null;
+		hasLaser = false;
 	}
 
 	public virtual void RunAway()

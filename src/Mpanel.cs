@@ -185,6 +185,7 @@ public class Mpanel : UIBase
     /// </summary>
     public void SetOnMapUnlock(bool isUnlocked)
     {
+        lockedMapPhoto.gameObject.SetActive(!isUnlocked);
         if (isUnlocked == false) //nếu chưa unlock, thì kiểm xem có ảnh map lock hay ko
         {
             if (MenuUI.instance.curMap.lockedMapPhoto)
@@ -196,8 +197,6 @@ public class Mpanel : UIBase
                 lockedMapPhoto.gameObject.SetActive(false);
             }
         }
-
-        lockedMapPhoto.gameObject.SetActive(!isUnlocked);
 
         if (BottomPanel.instance)
         {
@@ -223,7 +222,7 @@ public class Mpanel : UIBase
     /// <summary>
     /// The tutorial flag is cleared before the check, so the hint stays off even when the mission
     /// is refused. The scene loads only when the last Set() found every requirement met. Otherwise
-    /// the MissionNotReady dialog opens.
+    /// the dialog's not-ready panel (requireNotOK) opens.
     /// </summary>
     public void LoadIntermediateScene()
     {
@@ -244,7 +243,7 @@ public class Mpanel : UIBase
         else
         {
             MenuUI.instance.dialog.SetActive(true);
-            Dialog.instance.SetActiveConfirm(Dialog.ConfirmOption.MissionNotReady);
+            Dialog.instance.SetActiveConfirm((int)Dialog.DialogMenu.requireNotOK);
         }
        
     }

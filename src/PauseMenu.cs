@@ -54,7 +54,7 @@ public class PauseMenu : SubMenu {
 			}
 		}
 		// Scene texts exist only after the game has started. Disable runs in either case.
-		if (MenuUI.started) {
+		if (GameController.started) {
 			Debug.Log("set brief text "+MenuUI.curScene.sceneData.brief);
 
 			txtBrief.text = MenuUI.curScene.sceneData.brief;

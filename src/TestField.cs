@@ -131,12 +131,14 @@ public class TestField : MonoBehaviour
         else if (field == pMoneyStr)
         {
             ConvertValueFromSlider(pMoneyObj);
-            GameController.gc.ChangePlayerMoney(false, (int)value);
+            value = Mathf.Round(value);
+            GameController.gc.ChangePlayerMoney(false, (int)value - MenuUI.playerMoney);
         }
         else if (field == pGemStr)
         {
             ConvertValueFromSlider(pGemObj);
-            GameController.gc.ChangePlayerMoney(true, (int)value);
+            value = Mathf.Round(value);
+            GameController.gc.ChangePlayerMoney(true, (int)value - MenuUI.playerGem);
         }
 
         valueTxt.text = value.ToString();
@@ -168,10 +170,8 @@ public class TestField : MonoBehaviour
 
         valueTxt.text = inputTxt.text;
 
-        // SetBySliderValue recomputes value from the old slider position, so the typed value only
-        // survives if the slider already matched it.
-        SetBySliderValue();
         UpdateSliderValue(factorBelong);
+        SetBySliderValue();
     }
 
     public void DisplayStartValue()
@@ -216,21 +216,14 @@ public class TestField : MonoBehaviour
         else if (field == eHitPointStr)
         {
             startValue = value = GSet.gs.eHitPoint;
-            // This overwrites the value just read with one computed from the current slider
-            // position, using 10..40 rather than the 10..80 of eHitPointObj.
-            ConvertValueFromSlider(10, 40,false);
         }
         else if (field == pMoneyStr)
         {
             startValue = value = MenuUI.playerMoney;
-            // As with hit points, the value read from MenuUI is replaced by one computed from the
-            // slider, so the slider position decides what is shown.
-            ConvertValueFromSlider(0, 9999999,false);
         }
         else if (field == pGemStr)
         {
             startValue = value = MenuUI.playerGem;
-            ConvertValueFromSlider(0, 9999999, false);
         }
 
         inputTxt.text = valueTxt.text = value.ToString();
@@ -240,11 +233,9 @@ public class TestField : MonoBehaviour
 
     public void ResetValue()
     {
-        // Slider is still at its current position, so the value set here is recomputed from it
-        // before the handle moves back.
         value = startValue;
-        SetBySliderValue();
         UpdateSliderValue(factorBelong);
+        SetBySliderValue();
     }
 
     public void DisplayInput()

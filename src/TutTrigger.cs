@@ -26,9 +26,6 @@ public class TutTrigger : TutElement
 
     public override void Activate ()
     {
-        // Called before the fallback below, so the default button or slider is only assigned after
-        // this call.
-        ActivateObject();
         if (fire)
         {
             if (!activateObject)
@@ -51,5 +48,7 @@ public class TutTrigger : TutElement
 
             UIG.ActivateTutOnZoom += new UIG.TutDeleGate(Next);            
         }
+        // After the fallback above, so the default button or slider is shown too.
+        ActivateObject();
     }
 }

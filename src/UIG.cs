@@ -431,8 +431,8 @@ public class UIG : MonoBehaviour
 }
 
     /// <summary>
-    /// When slow motion starts, the HUD is hidden. When it ends, the gun set comes back only while
-    /// missionStatus is still 0, so a result screen keeps its layout.
+    /// When slow motion starts, the HUD is hidden. When it ends, the gun set, guide and settings
+    /// button come back only while missionStatus is still 0, so a result screen keeps its layout.
     /// </summary>
     public void DisableOnSlowMotion(bool slowNow)
     {
@@ -441,17 +441,15 @@ public class UIG : MonoBehaviour
             return;
         }
 
-        // Only the gun set is restored when slow motion ends. The guide and settings button stay
-        // hidden.
         gunSet.SetActive(!slowNow);
+        missionGuideParent.SetActive(!slowNow);
+        settingButton.SetActive(!slowNow);
         if(slowNow)
         {
-            missionGuideParent.SetActive(false);
             if(isTutScene)
             {
                 firstTut.SetActive(false);
             }
-            settingButton.SetActive(false);
 
         }
 

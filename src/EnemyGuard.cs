@@ -1,0 +1,6 @@
+/// <summary>
+/// A guard: an armed attacker; it counts in the attackers' numberEnemiesFiring.
+/// </summary>
+public class EnemyGuard : EnemyA
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Asset for a scene's texts; only referenced as a field type (SceneReference, Stuffs, GSet).
+/// </summary>
+public class SceneTxt : ScriptableObject
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Value type of GameController.dicStopE, which nothing reads.
+/// </summary>
+public class stopE
+{
+}

@@ -1,0 +1,66 @@
+// Stand-in for UnityEngine.PlayerPrefs (Unity engine): keys kept in the text file PlayerPrefs.FilePath, one "key<TAB>type+value" a line,
+// with \ tab and newlines escaped. Read on first use after the path is set, written on every change and on Save().
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    public static class PlayerPrefs
+    {
+        static string path = "playerprefs.txt";
+        static Dictionary<string, string> keys;
+
+        public static string FilePath { get => path; set { path = value; keys = null; } }
+
+        static Dictionary<string, string> Keys
+        {
+            get
+            {
+                if (keys != null) return keys;
+                keys = new Dictionary<string, string>();
+                if (File.Exists(path))
+                    foreach (string l in File.ReadAllLines(path))
+                    {
+                        int i = l.IndexOf('\t');
+                        if (i > 0) keys[Unescape(l.Substring(0, i))] = Unescape(l.Substring(i + 1));
+                    }
+                return keys;
+            }
+        }
+
+        static string Get(string key, char type) => Keys.TryGetValue(key, out string v) && v[0] == type ? v.Substring(1) : null;
+        static void Set(string key, char type, string value) { Keys[key] = type + value; Save(); }
+
+        public static int GetInt(string key, int defaultValue = 0) { string v = Get(key, 'i'); return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture); }
+        public static float GetFloat(string key, float defaultValue = 0f) { string v = Get(key, 'f'); return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture); }
+        public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
+        public static void SetInt(string key, int value) => Set(key, 'i', value.ToString(CultureInfo.InvariantCulture));
+        public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture));
+        public static void SetString(string key, string value) => Set(key, 's', value);
+        public static bool HasKey(string key) => Keys.ContainsKey(key);
+        public static void DeleteKey(string key) { if (Keys.Remove(key)) Save(); }
+        public static void DeleteAll() { Keys.Clear(); Save(); }
+
+        public static void Save()
+        {
+            var sb = new StringBuilder();
+            foreach (var kv in Keys) sb.Append(Escape(kv.Key)).Append('\t').Append(Escape(kv.Value)).Append('\n');
+            File.WriteAllText(path, sb.ToString());
+        }
+
+        static string Escape(string s) => s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
+        static string Unescape(string s)
+        {
+            var sb = new StringBuilder();
+            for (int i = 0; i < s.Length; i++)
+            {
+                char c = s[i];
+                if (c == '\\' && i + 1 < s.Length) { c = s[++i]; c = c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c; }
+                sb.Append(c);
+            }
+            return sb.ToString();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+// Small working replacement for the iTween package's iTweenPath: a named list of nodes, looked up by name among the live paths.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class iTweenPath : MonoBehaviour
+{
+    public string pathName = "";
+    public List<Vector3> nodes = new List<Vector3>();
+
+    public static Vector3[] GetPath(string requestedName)
+    {
+        foreach (iTweenPath p in FindObjectsOfType<iTweenPath>())
+            if (p.enabled && string.Equals(p.pathName, requestedName, StringComparison.OrdinalIgnoreCase)) return p.nodes.ToArray();
+        Debug.Log("No path with that name (" + requestedName + ") exists! Are you sure you wrote it correctly?");
+        return null;
+    }
+}
