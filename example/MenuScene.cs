@@ -211,8 +211,8 @@ public static class MenuScene
         Txt("OptionTitle", opt.transform, "Options");
         foreach (string f in new[] { MenuUI.kSFXVolume, MenuUI.kMusicVolume })
         {
-            string n = f == MenuUI.kSFXVolume ? "Sfx" : "Music";
-            Button b = Btn(n, opt.transform, n == "Sfx" ? "Sound effects" : "Music", null);
+            string n = f == MenuUI.kSFXVolume ? "Sound" : "Music";
+            Button b = Btn(n, opt.transform, n, null);
             AudioCheckBox acb = b.gameObject.AddComponent<AudioCheckBox>();
             acb.field = f;
             acb.tick = Txt(n + "Tick", b.transform, "[x]").gameObject;
@@ -288,7 +288,7 @@ public static class MenuScene
         }
         up.buyGemMoney = Buy("Upgrade", up.transform);
         up.maxOut = Txt("MaxOut", up.transform, "MAX OUT", false).gameObject;
-        up.tut_Upgrade = Txt("HintUpgrade", up.transform, "Upgrade your gun here", false).gameObject;
+        up.tut_Upgrade = Txt("HintUpgrade", up.buyGemMoney.transform, "Upgrade your gun here", false).gameObject;
 
         // Missions: mission list, mission panel with requirements, mission detail, bottom panel with the maps.
         SelectLevelMenu sel = Add<SelectLevelMenu>("MissionMenu", canvas);

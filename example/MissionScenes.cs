@@ -81,6 +81,13 @@ public static class MissionScenes
         return l;
     }
 
+    // The spawn's specific prefab (Stuffs.hPrefabs: 0 Man, 1 Woman, 2 Enemy), so its human has a known name.
+    static T As<T>(T s, int prefab) where T : HSpawn
+    {
+        s.skinSetting.specificPrefab = Stuffs.stu.hPrefabs[prefab].prefabs;
+        return s;
+    }
+
     static Transform Group<T>(string n) where T : Component { GameObject g = Go(n, null); g.AddComponent<T>(); return g.transform; }
 
     static void Tutorial()
@@ -108,7 +115,7 @@ public static class MissionScenes
         Spawn<ESpawn>(Group<ESP>("EnemySpawns"), "Target", 4, 52, stops, exits).isTargetEnemy = true;
         Transform csp = Group<CSP>("CitizenSpawns");
         float[] at = { -8, 45, 0, 58, 9, 62, -15, 55 };
-        for (int i = 0; i < 4; i++) Spawn<CSpawn>(csp, "Citizen" + (i + 1), at[2 * i], at[2 * i + 1], stops, exits);
+        for (int i = 0; i < 4; i++) As(Spawn<CSpawn>(csp, "Citizen" + (i + 1), at[2 * i], at[2 * i + 1], stops, exits), i % 2);
     }
 
     // A holder and his hostage, a group turned to face the player; the holder is the target.
@@ -121,7 +128,7 @@ public static class MissionScenes
         hp.lookAt = Go("GroupLook", hg.transform);
         ESpawn h = Spawn<ESpawn>(hg.transform, "Holder", 0.6f, 0, null, null);
         h.isHostageHolder = h.isTargetEnemy = true;
-        CSpawn c = Spawn<CSpawn>(hg.transform, "Hostage", 0, 0.5f, null, null);
+        CSpawn c = As(Spawn<CSpawn>(hg.transform, "Hostage", 0, 0.5f, null, null), 1);
         c.isHostageHolder = true;
         h.transform.localRotation = c.transform.localRotation = Quaternion.identity;
     }
@@ -136,19 +143,19 @@ public static class MissionScenes
         a.aimTime = 6;
         ESpawn b = Spawn<ESpawn>(esp, "Gunman2", 12, 60, null, null);
         b.canAttack = b.isTargetEnemy = true;
-        Spawn<CSpawn>(Group<CSP>("CitizenSpawns"), "Citizen1", 35, 75, null, Points("Exit", 0, 80, 90));
+        As(Spawn<CSpawn>(Group<CSP>("CitizenSpawns"), "Citizen1", 35, 75, null, Points("Exit", 0, 80, 90)), 0);
     }
 
     // The enemy car laps its circuit; its driver is the target; the escape point lies at the end of the lap.
     static void CarChase()
     {
         Common<GameController>(2, 1, false);
-        Points("Waypoint", 0, -30, 50, 30, 50, 30, 80, -30, 80)[0].transform.parent.gameObject.AddComponent<WaypointCircuit>();
-        GameObject spawn = Go("EnemyCarSpawn", null, -30, 0, 50);
+        Points("Waypoint", 0, -20, 50, 20, 50, 20, 70, -20, 70)[0].transform.parent.gameObject.AddComponent<WaypointCircuit>();
+        GameObject spawn = Go("EnemyCarSpawn", null, -20, 0, 50);
         spawn.transform.localEulerAngles = new Vector3(0, 90, 0);
         EcarParent ep = spawn.AddComponent<EcarParent>();
         ep.prefabNumber = 0;
-        GameObject esc = Go("CarEscape", null, -30, 0, 60);
+        GameObject esc = Go("CarEscape", null, -20, 0, 60);
         esc.tag = "CarEscapePoint";
         Box(esc, 6, 3, 2, 1.5f).isTrigger = true;
         GameObject siren = Go("SirenLight", null, 0, 4, 30);

@@ -147,7 +147,7 @@ public static class Prefabs
         Car car = c.AddComponent<Car>();
         car.rigid = c.AddComponent<Rigidbody>();
         c.AddComponent<WaypointProgressTracker>();
-        c.AddComponent<CarAIControl>().speed = 6f;
+        c.AddComponent<CarAIControl>().speed = 3f;
         car.camPos = Go("CamPos", c.transform, 0, 3f, -7f);
         car.spawnParentList = new List<GameObject> { Seat(c.transform, "Driver", "DriverSeat", -0.45f, 0.2f, 0.3f, false) };
         return c;
@@ -231,13 +231,11 @@ public static class Prefabs
         Transform t = h.transform;
         UIG u = h.AddComponent<UIG>();
         u.dayScope = new Sprite { name = "DayScope" }; u.nightScope = new Sprite { name = "NightScope" };
-        u.crossSet = Go("CrossSet", t);
-        u.CrosshairImg = Img(u.crossSet.transform, "Crosshair");
-        u.CrosshairZoom = Img(u.crossSet.transform, "Scope");
-        Txt(u.CrosshairZoom.transform, "ScopeView", "(scope)");
-
         u.gunSet = Go("GunSet", t);
         Transform gs = u.gunSet.transform;
+        u.crossSet = Go("CrossSet", gs);
+        u.CrosshairImg = Img(u.crossSet.transform, "Crosshair");
+        u.CrosshairZoom = Img(u.crossSet.transform, "Scope");
         u.fireButton = Btn(gs, "Fire", "Fire", u.Shoot).gameObject;
         u.reloadButton = Off(Btn(gs, "Reload", "Reload", u.ReloadButon).gameObject);
         u.zoomSlider = Sld(gs, "Zoom", u.Fov);

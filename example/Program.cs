@@ -18,22 +18,30 @@ public static class Host
         EngineLoop.Reset();
         PlayerPrefs.FilePath = prefsPath;
         UIG.isTesting = testing;
-        SceneManager.Register(0, sceneNames[0], MenuScene.Build);
-        for (int i = 1; i < sceneNames.Length; i++)
+        for (int i = 0; i < sceneNames.Length; i++)
         {
             int idx = i;
-            SceneManager.Register(idx, sceneNames[idx], () => MissionScenes.Build(idx));
+            SceneManager.Register(idx, sceneNames[idx], () => { loads++; if (idx == 0) MenuScene.Build(); else MissionScenes.Build(idx); });
         }
         SceneManager.LoadScene(0);
         Frames(3);
     }
 
+    static int loads;
+
+    // A frame that ends with a scene load is followed by one more, so the screen shows the new scene as first drawn (after its Start).
     static void Frames(int n)
     {
-        for (int i = 0; i < n && !Application.quitRequested; i++) EngineLoop.Frame(Step);
+        for (int i = 0; i < n && !Application.quitRequested; i++)
+        {
+            int l = loads;
+            EngineLoop.Frame(Step);
+            if (loads != l && i == n - 1) n++;
+        }
     }
 
-    // Input is handled inside a frame, as Unity's event system does in Update, so a scene load it asks for happens at the frame's end.
+    // Input is handled inside a frame, as Unity's event system does in Update, so a scene load it asks for happens at the frame's end;
+    // then one more frame runs, so what the click switched on has had its Start and Update.
     static Action queued;
     static string failed;
     static bool ticking;
@@ -53,7 +61,7 @@ public static class Host
         }
         queued = a;
         failed = null;
-        Frames(1);
+        Frames(2);
         queued = null;
         return failed;
     }
@@ -69,8 +77,11 @@ public static class Host
     public static string Run(string line)
     {
         string msg;
+        int l = loads;
         try { msg = Exec(line.Trim()); }
         catch (Exception e) { msg = "error: " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace; }
+        if (loads != l) msg = (msg == null ? "" : msg + "\n") + "(loaded scene " + SceneManager.GetActiveScene().buildIndex + ")";
+        if (Application.quitRequested) return (msg == null ? "" : msg + "\n") + "(the game has quit)\n";
         return (msg == null ? "" : msg + "\n") + Screen();
     }
 
@@ -128,7 +139,7 @@ public static class Host
                 return null;
             case "quit":
                 Application.Quit();
-                return "bye";
+                return null;
         }
         return "unknown command '" + cmd + "' (click, slider, type, key escape, drag, aim, wait, show, quit)";
     }

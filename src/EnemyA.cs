@@ -38,11 +38,11 @@ public class EnemyA : EnemyC
 		if (isDead) yield break;
 		actionState = Humanstate.attack;
 		SetSpeedOnAction();
-		if (!alreadySetMuzzle) SetMuzzle();
-		SchedulePlayFireSound();
 		isFiring = true;
 		numberEnemiesFiring++;
 		GameController.gc.CheckHurtCoroutine();
+		if (!alreadySetMuzzle) SetMuzzle();
+		SchedulePlayFireSound();
 	}
 
 	/// <summary>

@@ -214,6 +214,7 @@ public class MenuUI : MonoBehaviour
     {
         lstGunPurchased[curSelectedGunIndex] = true;
         PlayerPrefs.SetInt("gunPurchased" + curSelectedGunIndex, 1);
+        instance.buyMenu.lstGunButton[curSelectedGunIndex].UpdateInfo();
         UpdatePlayerMoneyGemData();
     }
 

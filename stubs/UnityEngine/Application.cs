@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Application (Unity engine): Quit sets quitRequested (the host ends); LoadLevelAsync loads a scene.
+// Stand-in for UnityEngine.Application and AsyncOperation (Unity engine): Quit sets quitRequested (the host ends);
+// LoadLevelAsync loads a scene, its AsyncOperation is done (and can be yielded) once the new scene is built.
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -8,5 +9,10 @@ namespace UnityEngine
         public static bool quitRequested;
         public static void Quit() => quitRequested = true;
         public static AsyncOperation LoadLevelAsync(int index) => SceneManager.LoadAsync(index);
+    }
+
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; }
     }
 }

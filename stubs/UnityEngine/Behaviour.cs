@@ -19,6 +19,5 @@ namespace UnityEngine
                 }
             }
         }
-        public bool isActiveAndEnabled => en && go.activeInHierarchy;
     }
 }

@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour m;
         internal string n;
-        internal IEnumerator root;
         internal readonly Stack<IEnumerator> st = new Stack<IEnumerator>();
         internal object wait;
         internal int frame;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's player loop (not a Unity type): the host calls Frame once per frame; packages add tickers; tests Reset.
+// Stand-in for Unity's player loop (not a Unity type): the host calls Frame once a frame; packages add tickers; tests Reset.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,7 +23,7 @@ namespace UnityEngine
 
         public static void AddTicker(Action tick) => tickers.Add(tick);
 
-        // An asset object outside every scene (see GameObject.activeInHierarchy); Instantiate makes live copies.
+        // An asset outside every scene (never active in the hierarchy); Instantiate makes live copies.
         public static GameObject Prefab(string name) => new GameObject(name) { prefab = true };
 
         public static void Frame(float dt)
@@ -64,17 +64,14 @@ namespace UnityEngine
             Input.End();
         }
 
-        // Destroys every object (assets and DontDestroyOnLoad ones too) and clears all pending work; scenes and tickers stay.
+        // Destroys every object (assets and DontDestroyOnLoad ones too) and all pending work; scenes and tickers stay.
         public static void Reset()
         {
             hold = 0;
             inFrame = false;
             Unload(true);
             objs.Clear(); comps.Clear(); cos.Clear(); invs.Clear(); dels.Clear();
-            Time.Reset();
-            Input.Reset();
-            SceneManager.Reset();
-            Physics.Reset();
+            Time.Reset(); Input.Reset(); SceneManager.Reset(); Physics.Reset();
             Application.quitRequested = false;
         }
 
@@ -91,16 +88,13 @@ namespace UnityEngine
             if (m.en && !m.on && !m.dead && m.go.activeInHierarchy) { m.on = true; Call(m, "OnEnable"); }
         }
 
-        internal static void WakeAll()
-        {
-            foreach (GameObject g in objs.ToArray()) if (g.tr.par is null) g.Wake();
-        }
+        internal static void WakeAll() { foreach (GameObject g in objs.ToArray()) if (g.tr.par is null) g.Wake(); }
 
         // The most-derived method of that name (public or private) with argc parameters.
         internal static MethodInfo Find(Type t, string n, int argc)
         {
             if (found.TryGetValue((t, n, argc), out MethodInfo r)) return r;
-            for (Type b = t; r == null && b != null && b != typeof(MonoBehaviour); b = b.BaseType)
+            for (Type b = t; r == null && b != typeof(MonoBehaviour); b = b.BaseType)
                 foreach (MethodInfo mi in b.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (mi.Name == n && mi.GetParameters().Length == argc) { r = mi; break; }
             return found[(t, n, argc)] = r;
@@ -111,8 +105,7 @@ namespace UnityEngine
         {
             MethodInfo mi = arg == null ? null : Find(m.GetType(), n, 1);
             object[] a = mi == null ? Array.Empty<object>() : new[] { arg };
-            if (mi == null) mi = Find(m.GetType(), n, 0);
-            if (mi == null) return false;
+            if ((mi ??= Find(m.GetType(), n, 0)) == null) return false;
             try
             {
                 if (mi.Invoke(m, BindingFlags.DoNotWrapExceptions, null, a, null) is IEnumerator e && m.go.activeInHierarchy) m.StartCoroutine(e);
@@ -128,12 +121,9 @@ namespace UnityEngine
             return any;
         }
 
-        internal static void StopAll(MonoBehaviour m)
-        {
-            foreach (Coroutine c in cos) if (c.m == m) c.done = true;
-        }
+        internal static void StopAll(MonoBehaviour m) { foreach (Coroutine c in cos) if (c.m == m) c.done = true; }
 
-        // Runs a coroutine to its next yield.
+        // Runs a coroutine to its next yield; a yielded IEnumerator runs nested.
         internal static void Step(Coroutine c)
         {
             while (!c.done)
@@ -145,11 +135,10 @@ namespace UnityEngine
                 catch (Exception x) { Debug.LogException(x); c.done = true; break; }
                 if (c.done) break;
                 if (!more) { c.st.Pop(); c.done = c.st.Count == 0; continue; }
-                object y = e.Current;
-                if (y is IEnumerator sub) { c.st.Push(sub); continue; }
-                c.wait = y;
+                if (e.Current is IEnumerator sub) { c.st.Push(sub); continue; }
+                c.wait = e.Current;
                 c.frame = Time.frameCount;
-                if (y is WaitForSeconds w) c.at = Time.time + w.s;
+                if (c.wait is WaitForSeconds w) c.at = Time.time + w.s;
                 break;
             }
         }
@@ -160,16 +149,14 @@ namespace UnityEngine
             for (int i = 0; i < n; i++)
             {
                 Coroutine c = cos[i];
-                if (c.done) continue;
                 object w = c.wait;
-                bool go = w is WaitForEndOfFrame ? endOfFrame : !endOfFrame && c.frame < Time.frameCount && (w is WaitForSeconds ? Time.time >= c.at
-                    : w is Coroutine o ? o.done : w is AsyncOperation op ? op.isDone : true);
-                if (go) Step(c);
+                if (!c.done && (w is WaitForEndOfFrame ? endOfFrame : !endOfFrame && c.frame < Time.frameCount && (w is WaitForSeconds
+                    ? Time.time >= c.at : w is Coroutine o ? o.done : !(w is AsyncOperation op) || op.isDone))) Step(c);
             }
             cos.RemoveAll(c => c.done);
         }
 
-        // Destroys what is due: OnDisable / OnDestroy, then the object reads as null.
+        // Destroys what is due (OnDisable, OnDestroy); from then on the object reads as null.
         static void Flush()
         {
             for (int i = 0; i < dels.Count; i++)
@@ -180,16 +167,14 @@ namespace UnityEngine
 
         internal static void Kill(Object o)
         {
-            if (o is null || o.dead) return;
-            if (o is GameObject g)
+            if (o is GameObject g && !g.dead)
             {
                 if (g.activeInHierarchy) g.Sleep();
                 Bye(g);
                 g.tr.par?.kids.Remove(g.tr);
             }
-            else if (o is Component c)
+            else if (o is Component c && !c.dead && !(c is Transform))
             {
-                if (c is Transform) return;
                 if (c is MonoBehaviour m)
                 {
                     if (m.on) { m.on = false; Call(m, "OnDisable"); }
@@ -198,7 +183,7 @@ namespace UnityEngine
                 c.dead = true;
                 c.go.cs.Remove(c);
             }
-            else o.dead = true;
+            else if (!(o is GameObject || o is Component)) o.dead = true;
         }
 
         static void Bye(GameObject g)
@@ -212,11 +197,10 @@ namespace UnityEngine
             g.dead = true;
         }
 
-        // Scene change: every root object that is not an asset or DontDestroyOnLoad (all of them when everything goes).
+        // Scene change: every root object that is not an asset or DontDestroyOnLoad (all of them for Reset).
         internal static void Unload(bool all)
         {
-            foreach (GameObject g in objs.ToArray())
-                if (!g.dead && g.tr.par is null && (all || !g.prefab && !g.ddol)) Kill(g);
+            foreach (GameObject g in objs.ToArray()) if (!g.dead && g.tr.par is null && (all || !g.prefab && !g.ddol)) Kill(g);
             Flush();
         }
     }

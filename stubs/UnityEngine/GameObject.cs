@@ -13,7 +13,6 @@ namespace UnityEngine
         internal Transform tr;
         internal bool self = true, prefab, ddol;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             nm = name;
@@ -100,37 +99,20 @@ namespace UnityEngine
             foreach (Component c in cs) if (type.IsInstanceOfType(c)) return c;
             return null;
         }
-        public T[] GetComponents<T>()
+        public T GetComponentInChildren<T>(bool includeInactive = false) { List<T> l = Collect<T>(includeInactive, true); return l.Count > 0 ? l[0] : default; }
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Collect<T>(includeInactive, false).ToArray();
+        // Depth first, this object first; below inactive objects only with all.
+        List<T> Collect<T>(bool all, bool one, List<T> l = null)
         {
-            var l = new List<T>();
-            foreach (Component c in cs) if (c is T t) l.Add(t);
-            return l.ToArray();
-        }
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            var l = new List<T>();
-            Collect(l, includeInactive, true);
-            return l.Count > 0 ? l[0] : default;
-        }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            var l = new List<T>();
-            Collect(l, includeInactive, false);
-            return l.ToArray();
-        }
-        void Collect<T>(List<T> l, bool all, bool one)
-        {
-            if (!all && !self) return;
-            foreach (Component c in cs) if (c is T t) { l.Add(t); if (one) return; }
-            foreach (Transform k in tr.kids) { k.go.Collect(l, all, one); if (one && l.Count > 0) return; }
+            l ??= new List<T>();
+            if (!all && !self) return l;
+            foreach (Component c in cs) if (c is T t) { l.Add(t); if (one) return l; }
+            foreach (Transform k in tr.kids) if (k.go.Collect(all, one, l).Count > 0 && one) return l;
+            return l;
         }
         public T GetComponentInParent<T>()
         {
-            for (Transform t = tr; t is not null; t = t.par)
-            {
-                T c = t.go.GetComponent<T>();
-                if (c != null) return c;
-            }
+            for (Transform t = tr; t is not null; t = t.par) if (t.go.GetComponent<T>() is T c) return c;
             return default;
         }
 
@@ -160,13 +142,6 @@ namespace UnityEngine
         {
             foreach (GameObject g in EngineLoop.objs) if (g.activeInHierarchy && g.tag == tag) return g;
             return null;
-        }
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var l = new List<GameObject>();
-            foreach (GameObject g in EngineLoop.objs) if (g.activeInHierarchy && g.tag == tag) l.Add(g);
-            return l.ToArray();
         }
     }
 }

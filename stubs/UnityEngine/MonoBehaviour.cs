@@ -10,12 +10,11 @@ namespace UnityEngine
         internal bool awoken, on, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Run(routine, null);
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public Coroutine StartCoroutine(string methodName, object value)
+        public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo mi = EngineLoop.Find(GetType(), methodName, value == null ? 0 : 1);
+            MethodInfo mi = EngineLoop.Find(GetType(), methodName, 0);
             if (mi == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-            return Run((IEnumerator)mi.Invoke(this, value == null ? null : new[] { value }), methodName);
+            return Run((IEnumerator)mi.Invoke(this, null), methodName);
         }
 
         Coroutine Run(IEnumerator routine, string n)
@@ -25,7 +24,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { m = this, n = n, root = routine };
+            var c = new Coroutine { m = this, n = n };
             c.st.Push(routine);
             EngineLoop.cos.Add(c);
             EngineLoop.Step(c);
@@ -33,24 +32,16 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(string methodName) { foreach (Coroutine c in EngineLoop.cos) if (c.m == this && c.n == methodName) c.done = true; }
-        public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in EngineLoop.cos) if (c.m == this && c.root == routine) c.done = true; }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
         public void StopAllCoroutines() => EngineLoop.StopAll(this);
 
         public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0f);
         public void InvokeRepeating(string methodName, float time, float repeatRate)
             => EngineLoop.invs.Add(new EngineLoop.Inv { m = this, n = methodName, at = Time.time + time, rate = repeatRate });
-        public void CancelInvoke() => Invokes(null, true);
-        public void CancelInvoke(string methodName) => Invokes(methodName, true);
-        public bool IsInvoking() => Invokes(null, false);
-        public bool IsInvoking(string methodName) => Invokes(methodName, false);
-
-        bool Invokes(string n, bool cancel)
+        public void CancelInvoke() => CancelInvoke(null);
+        public void CancelInvoke(string methodName)
         {
-            bool any = false;
-            foreach (EngineLoop.Inv v in EngineLoop.invs)
-                if (v.m == this && !v.dead && (n == null || v.n == n)) { any = true; v.dead |= cancel; }
-            return any;
+            foreach (EngineLoop.Inv v in EngineLoop.invs) if (v.m == this && (methodName == null || v.n == methodName)) v.dead = true;
         }
     }
 }

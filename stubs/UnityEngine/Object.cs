@@ -1,9 +1,8 @@
-// Stand-in for UnityEngine.Object (Unity engine): fake-null after Destroy, Instantiate (hierarchy copy), DontDestroyOnLoad, FindObjectsOfType.
+// Stand-in for UnityEngine.Object (Unity engine): fake null after Destroy; Instantiate copies a whole hierarchy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -27,11 +26,8 @@ namespace UnityEngine
         public static bool operator ==(Object x, Object y) => x is null ? y is null || y.dead : y is null ? x.dead : ReferenceEquals(x, y);
         public static bool operator !=(Object x, Object y) => !(x == y);
 
-        // Destruction happens at the end of the frame (or t seconds of scaled time later).
-        public static void Destroy(Object obj, float t = 0f)
-        {
-            if (obj is not null) EngineLoop.dels.Add((obj, Time.time + t));
-        }
+        // Destruction happens at the end of the frame, or t seconds of scaled time later.
+        public static void Destroy(Object obj, float t = 0f) { if (obj is not null) EngineLoop.dels.Add((obj, Time.time + t)); }
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -44,14 +40,10 @@ namespace UnityEngine
             T[] a = FindObjectsOfType<T>();
             return a.Length > 0 ? a[0] : null;
         }
-
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             var l = new List<T>();
-            if (typeof(T) == typeof(GameObject))
-            {
-                foreach (GameObject g in EngineLoop.objs) if (g.activeInHierarchy) l.Add(g as T);
-            }
+            if (typeof(T) == typeof(GameObject)) foreach (GameObject g in EngineLoop.objs) { if (g.activeInHierarchy) l.Add(g as T); }
             else foreach (Component c in EngineLoop.comps) if (c is T t && !c.dead && c.go.activeInHierarchy) l.Add(t);
             return l.ToArray();
         }
@@ -65,18 +57,11 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
             => Clone(original, parent, false, true, position, rotation);
 
+        // The copy's Awake / OnEnable run once the whole hierarchy and its fields are copied.
         static T Clone<T>(T original, Transform parent, bool world, bool at, Vector3 pos, Quaternion rot) where T : Object
         {
             var map = new Dictionary<Object, Object>();
-            GameObject s = original as GameObject ?? (original as Component)?.go;
-            if (s is null)
-            {
-                Object o = (Object)New(original.GetType());
-                CopyFields(original, o, map);
-                o.nm = original.nm + "(Clone)";
-                return (T)o;
-            }
-            GameObject g;
+            GameObject s = original as GameObject ?? ((Component)(Object)original).go, g;
             EngineLoop.hold++;
             try
             {
@@ -102,8 +87,7 @@ namespace UnityEngine
         {
             var g = new GameObject(s.nm) { tag = s.tag, layer = s.layer, self = s.self };
             map[s] = g;
-            foreach (Component c in s.cs)
-                map[c] = c is Transform ? (c is RectTransform ? g.Add(typeof(RectTransform)) : g.tr) : g.Add(c.GetType());
+            foreach (Component c in s.cs) map[c] = g.Add(c.GetType());
             g.tr.lp = s.tr.lp; g.tr.lr = s.tr.lr; g.tr.ls = s.tr.ls;
             if (parent is not null) { g.tr.par = parent; parent.kids.Add(g.tr); }
             foreach (Transform k in s.tr.kids) Dup(k.go, g.tr, map);
@@ -112,13 +96,14 @@ namespace UnityEngine
 
         static bool Engine(Type t) => t.Assembly == typeof(Object).Assembly;
 
-        // What Unity serializes: script fields that are public or [SerializeField]; all of a stand-in component's own state.
+        // As Unity serializes: a script's public and [SerializeField] fields; all of a stand-in type's own state.
         static void CopyFields(object s, object d, Dictionary<Object, Object> map)
         {
             for (Type t = s.GetType(); t != typeof(object) && t != typeof(Object) && t != typeof(Component) && t != typeof(Transform)
                 && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsDefined(typeof(NonSerializedAttribute), false) && Ser(f.FieldType) && (Engine(t) || !f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))))
+                    if (!f.IsDefined(typeof(NonSerializedAttribute), false) && Ser(f.FieldType)
+                        && (Engine(t) || !f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))))
                         f.SetValue(d, Copy(f.GetValue(s), map));
         }
 
@@ -130,12 +115,11 @@ namespace UnityEngine
             return t.Assembly != typeof(object).Assembly && (Engine(t) || t.IsDefined(typeof(SerializableAttribute), false));
         }
 
-        static object New(Type t) => t.IsValueType || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
-            ? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t);
-
+        // Lists, arrays and serializable classes are copied; Object references into the copy point at the copy; listeners re-bound.
         static object Copy(object v, Dictionary<Object, Object> map)
         {
-            if (v is null || v is string) return v;
+            Type t = v?.GetType();
+            if (v is null || v is string || t.IsPrimitive || t.IsEnum || t.IsValueType && Engine(t)) return v;
             if (v is Object o) return map.TryGetValue(o, out Object n) ? n : o;
             if (v is Delegate dl)
             {
@@ -144,8 +128,6 @@ namespace UnityEngine
                     r = Delegate.Combine(r, e.Target is Object x && map.TryGetValue(x, out Object y) ? Delegate.CreateDelegate(e.GetType(), y, e.Method) : e);
                 return r;
             }
-            Type t = v.GetType();
-            if (t.IsPrimitive || t.IsEnum || t.IsValueType && Engine(t)) return v;
             if (v is Array a)
             {
                 Array b = Array.CreateInstance(t.GetElementType(), a.Length);
@@ -158,7 +140,7 @@ namespace UnityEngine
                 foreach (object e in l) b.Add(Copy(e, map));
                 return b;
             }
-            object c = New(t);
+            object c = Activator.CreateInstance(t, true);
             CopyFields(v, c, map);
             return c;
         }

@@ -1,17 +1,15 @@
-// Stand-in for UnityEngine.Physics (Unity engine): raycasts against the colliders of active objects (triggers are hit too, as
-// Unity's default); OnTriggerEnter when a rigidbody's collider starts to overlap a trigger (or a trigger of its own meets one).
+// Stand-in for UnityEngine.Physics, Ray and RaycastHit (Unity engine): raycasts against active colliders (triggers too, as Unity's
+// default); OnTriggerEnter to both objects when a rigidbody's collider and a trigger start to overlap.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public static class Physics
     {
-        public const int DefaultRaycastLayers = -5, AllLayers = -1, IgnoreRaycastLayer = 4;
+        public const int DefaultRaycastLayers = -5; // all but "Ignore Raycast"
         public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-            => Raycast(origin, direction, out RaycastHit _, maxDistance, layerMask);
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity,
             int layerMask = DefaultRaycastLayers)
         {
@@ -19,14 +17,10 @@ namespace UnityEngine
             hitInfo = a.Length > 0 ? a[0] : default;
             return a.Length > 0;
         }
-        public static bool Raycast(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-            => Raycast(ray.origin, ray.direction, out RaycastHit _, maxDistance, layerMask);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
             => Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask);
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
             => Cast(origin, direction, maxDistance, layerMask);
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-            => Cast(ray.origin, ray.direction, maxDistance, layerMask);
 
         // Every hit along the ray, nearest first.
         static RaycastHit[] Cast(Vector3 o, Vector3 d, float max, int mask)
@@ -71,5 +65,24 @@ namespace UnityEngine
         }
 
         internal static void Reset() => touching.Clear();
+    }
+
+    public struct Ray
+    {
+        Vector3 d;
+        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; d = direction.normalized; }
+        public Vector3 origin { get; set; }
+        public Vector3 direction { get => d; set => d = value.normalized; }
+        public Vector3 GetPoint(float distance) => origin + d * distance;
+    }
+
+    public struct RaycastHit
+    {
+        public Collider collider { get; internal set; }
+        public Vector3 point { get; set; }
+        public Vector3 normal { get; set; }
+        public float distance { get; set; }
+        public Rigidbody rigidbody => collider ? collider.attachedRigidbody : null;
+        public Transform transform => rigidbody ? rigidbody.transform : collider ? collider.transform : null; // the body's, as Unity
     }
 }

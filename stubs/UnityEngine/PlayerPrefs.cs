@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.PlayerPrefs (Unity engine): keys kept in the text file PlayerPrefs.FilePath, one "key<TAB>type+value" a line,
-// with \ tab and newlines escaped. Read on first use after the path is set, written on every change and on Save().
+// Stand-in for UnityEngine.PlayerPrefs (Unity engine): keys kept in the text file FilePath, a line "key<TAB>type+value" each,
+// with \ tab and newlines escaped. Read on first use after the path is set; written on every change and on Save().
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -11,6 +11,7 @@ namespace UnityEngine
     {
         static string path = "playerprefs.txt";
         static Dictionary<string, string> keys;
+        static readonly CultureInfo inv = CultureInfo.InvariantCulture;
 
         public static string FilePath { get => path; set { path = value; keys = null; } }
 
@@ -33,11 +34,11 @@ namespace UnityEngine
         static string Get(string key, char type) => Keys.TryGetValue(key, out string v) && v[0] == type ? v.Substring(1) : null;
         static void Set(string key, char type, string value) { Keys[key] = type + value; Save(); }
 
-        public static int GetInt(string key, int defaultValue = 0) { string v = Get(key, 'i'); return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture); }
-        public static float GetFloat(string key, float defaultValue = 0f) { string v = Get(key, 'f'); return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture); }
+        public static int GetInt(string key, int defaultValue = 0) { string v = Get(key, 'i'); return v == null ? defaultValue : int.Parse(v, inv); }
+        public static float GetFloat(string key, float defaultValue = 0f) { string v = Get(key, 'f'); return v == null ? defaultValue : float.Parse(v, inv); }
         public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
-        public static void SetInt(string key, int value) => Set(key, 'i', value.ToString(CultureInfo.InvariantCulture));
-        public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture));
+        public static void SetInt(string key, int value) => Set(key, 'i', value.ToString(inv));
+        public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", inv));
         public static void SetString(string key, string value) => Set(key, 's', value);
         public static bool HasKey(string key) => Keys.ContainsKey(key);
         public static void DeleteKey(string key) { if (Keys.Remove(key)) Save(); }
@@ -55,11 +56,7 @@ namespace UnityEngine
         {
             var sb = new StringBuilder();
             for (int i = 0; i < s.Length; i++)
-            {
-                char c = s[i];
-                if (c == '\\' && i + 1 < s.Length) { c = s[++i]; c = c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c; }
-                sb.Append(c);
-            }
+                sb.Append(s[i] != '\\' || i + 1 == s.Length ? s[i] : "\\\t\n\r"["\\tnr".IndexOf(s[++i])]);
             return sb.ToString();
         }
     }

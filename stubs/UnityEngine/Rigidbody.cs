@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Rigidbody (Unity engine): a non-kinematic body falls with gravity and moves by its velocity; a move into
+// Stand-in for UnityEngine.Rigidbody and Collision (Unity engine): a non-kinematic body falls with gravity and moves by its velocity; a move into
 // another (non-trigger) collider is stopped on that axis, and OnCollisionEnter goes to both objects when they first meet.
 using System;
 using System.Collections.Generic;
@@ -71,5 +71,13 @@ namespace UnityEngine
                     if (!o.isTrigger && !ReferenceEquals(o.rb, this) && Collider.Overlap(m, o)) return (m, o);
             return (null, null);
         }
+    }
+
+    public class Collision
+    {
+        public Collider collider { get; internal set; }
+        public GameObject gameObject => collider.gameObject;
+        public Transform transform => collider.transform;
+        public Rigidbody rigidbody => collider.attachedRigidbody;
     }
 }

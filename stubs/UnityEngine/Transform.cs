@@ -59,13 +59,7 @@ namespace UnityEngine
         public Transform Find(string n)
         {
             Transform t = this;
-            foreach (string s in n.Split('/'))
-            {
-                Transform f = null;
-                foreach (Transform k in t.kids) if (k.go.nm == s) { f = k; break; }
-                if (f is null) return null;
-                t = f;
-            }
+            foreach (string s in n.Split('/')) if ((t = t.kids.Find(k => k.go.nm == s)) is null) return null;
             return t;
         }
 
@@ -79,21 +73,13 @@ namespace UnityEngine
             if (par is not null) p = par.InverseTransformPoint(p);
             return Div(Quaternion.Inverse(lr) * (p - lp), ls);
         }
-        public Vector3 TransformVector(Vector3 v)
-        {
-            v = lr * Vector3.Scale(ls, v);
-            return par is null ? v : par.TransformVector(v);
-        }
         public Vector3 InverseTransformVector(Vector3 v)
         {
             if (par is not null) v = par.InverseTransformVector(v);
             return Div(Quaternion.Inverse(lr) * v, ls);
         }
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
-        public void Translate(Vector3 translation, Space relativeTo = Space.Self)
-            => position += relativeTo == Space.World ? translation : TransformDirection(translation);
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
         {
             Quaternion q = Quaternion.Euler(eulers);

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.SceneManagement.SceneManager (Unity engine): scenes are builders the host registers by build index.
+// Stand-in for UnityEngine.SceneManagement.SceneManager and Scene (Unity engine): scenes are builders the host registers by build index.
 // A load asked for inside a frame happens at its end; what DontDestroyOnLoad kept (and assets) survives it.
 using System;
 using System.Collections.Generic;
@@ -36,7 +36,6 @@ namespace UnityEngine.SceneManagement
             if (!scenes.TryGetValue(index, out var s)) { Debug.LogError("Scene with build index " + index + " couldn't be loaded"); return; }
             EngineLoop.Unload(false);
             active = new Scene { buildIndex = index, name = s.name };
-            Time.levelStart = Time.time;
             EngineLoop.hold++;
             try { s.build(); }
             finally { EngineLoop.hold--; }
@@ -51,5 +50,11 @@ namespace UnityEngine.SceneManagement
             pending = -1;
             ops.Clear();
         }
+    }
+
+    public struct Scene
+    {
+        public int buildIndex { get; internal set; }
+        public string name { get; internal set; }
     }
 }
