@@ -171,14 +171,14 @@ public static class MissionScenes
         PathControl pc = route.AddComponent<PathControl>();
         route.AddComponent<DOTweenPath>();
         pc.indicator = Go("HeliIndicator", route.transform);
-        pc.time = 45;
-        pc.lstWpNodes = new List<Vector3> { V(-70, 25, 80), V(-35, 22, 70), V(0, 20, 65), V(35, 22, 70), V(70, 25, 80), V(110, 30, 95) };
-        GameObject spawn = Go("EnemyHeliSpawn", null, -70, 25, 80);
+        pc.time = 66;
+        pc.lstWpNodes = new List<Vector3> { V(-45, 20, 55), V(-25, 18, 50), V(0, 16, 45), V(25, 18, 50), V(45, 20, 55), V(80, 25, 75) };
+        GameObject spawn = Go("EnemyHeliSpawn", null, -45, 20, 55);
         EcarParent ep = spawn.AddComponent<EcarParent>();
         ep.isHeli = true;
 
-        Helicopter patrol = Go("PatrolHeli", null, -50, 40, 150).AddComponent<Helicopter>();
-        patrol.lstStopPoints = Points("PatrolStop", 40, -50, 150, 50, 150, 0, 120);
+        Helicopter patrol = Go("PatrolHeli", null, -50, 40, 120).AddComponent<Helicopter>();
+        patrol.lstStopPoints = Points("PatrolStop", 40, -50, 160, 50, 160, 50, 120);
         patrol.step = 10; patrol.moveTime = 2;
         patrol.rotateNow = true;
         iPath path = Go("HeliPath", null).AddComponent<iPath>();

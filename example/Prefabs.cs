@@ -147,7 +147,7 @@ public static class Prefabs
         Car car = c.AddComponent<Car>();
         car.rigid = c.AddComponent<Rigidbody>();
         c.AddComponent<WaypointProgressTracker>();
-        c.AddComponent<CarAIControl>().speed = 3f;
+        c.AddComponent<CarAIControl>().speed = 2f;
         car.camPos = Go("CamPos", c.transform, 0, 3f, -7f);
         car.spawnParentList = new List<GameObject> { Seat(c.transform, "Driver", "DriverSeat", -0.45f, 0.2f, 0.3f, false) };
         return c;

@@ -68,6 +68,7 @@ public class AS_ActionCamera : MonoBehaviour
 
     bool anotherTimeSystem, lookAtMovingObject;
     AS_Bullet bullet;
+    GameObject camPos;
     Camera cam;
 
     void Awake()
@@ -81,7 +82,7 @@ public class AS_ActionCamera : MonoBehaviour
     public void FollowBullet(AS_Bullet missionBullet)
     {
         bullet = missionBullet;
-        ObjectLookAt = null;
+        ObjectLookAt = camPos = null;
         inSlowMotion = true;
         cam.enabled = true;
         transform.position = bullet.transform.position;
@@ -89,7 +90,7 @@ public class AS_ActionCamera : MonoBehaviour
         GameController.gc.SetSlowMotion();
         Time.timeScale = GameController.gc.timeScale;
 
-        // A target on a vehicle: the camera moves on to the vehicle once it has followed the bullet a while.
+        // A target on a vehicle: after a while the camera takes the vehicle's camera point and watches it.
         Human h = GameController.gc.lstCastHits[0].hit.collider.GetComponentInParent<Human>();
         if (h && h.myVehicles && !AP_BulletFollowPreset.alreadySetMovingTarget)
             StartCoroutine(SetMovingTarget(h.myVehicles));
@@ -99,7 +100,8 @@ public class AS_ActionCamera : MonoBehaviour
     {
         AP_BulletFollowPreset.alreadySetMovingTarget = true;
         yield return new WaitForSeconds(v.timeToSetCameraFollowVehicle);
-        targetFollowAfterHit = v.camPos ? v.camPos : v.gameObject;
+        targetFollowAfterHit = v.gameObject;
+        camPos = v.camPos;
     }
 
     void LateUpdate()
@@ -117,7 +119,8 @@ public class AS_ActionCamera : MonoBehaviour
             return;
         Vector3 p = target.transform.position;
         float dt = anotherTimeSystem ? Time.unscaledDeltaTime : Time.deltaTime;
-        transform.position = Vector3.MoveTowards(transform.position, p - (p - transform.position).normalized * AP_BulletFollowPreset.camHitActionDistance, followSpeed * dt);
+        Vector3 goal = camPos && target == targetFollowAfterHit ? camPos.transform.position : p - (p - transform.position).normalized * AP_BulletFollowPreset.camHitActionDistance;
+        transform.position = Vector3.MoveTowards(transform.position, goal, followSpeed * dt);
         transform.LookAt(p);
     }
 

@@ -24,13 +24,16 @@ public static class RewardAds
         {
             OnResumeAfterRewardAdsComplete = null;
             RequestRewardVideo();
+            SetRewardButton();
         };
-        // The main menu's reward button follows the loaded state.
-        rewardBasedVideo.OnAdLoaded += (sender, e) =>
-        {
-            if (MainMenu.instance)
-                MainMenu.instance.SetRewardButtonActive();
-        };
+        rewardBasedVideo.OnAdLoaded += (sender, e) => SetRewardButton();
+    }
+
+    // The main menu's reward button follows the loaded state.
+    static void SetRewardButton()
+    {
+        if (MainMenu.instance)
+            MainMenu.instance.SetRewardButtonActive();
     }
 
     public static void RequestRewardVideo()
