@@ -1,5 +1,5 @@
 // Small working replacement for DOTween's DG.Tweening.PathMode (every mode looks along the path in 3D here).
 namespace DG.Tweening
 {
-    public enum PathMode { Ignore, Full3D, TopDown2D, Sidescroller2D }
+    public enum PathMode { Full3D }
 }

@@ -3,8 +3,5 @@ using System;
 
 namespace GoogleMobileAds.Api
 {
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message { get; set; }
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 }

@@ -31,7 +31,7 @@ namespace GoogleMobileAds.Api
                     loaded = true;
                     if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
                 }
-                else if (OnAdFailedToLoad != null) OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+                else if (OnAdFailedToLoad != null) OnAdFailedToLoad(this, new AdFailedToLoadEventArgs());
             });
         }
 

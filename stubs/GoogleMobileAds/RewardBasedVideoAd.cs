@@ -37,7 +37,7 @@ namespace GoogleMobileAds.Api
                     loaded = true;
                     if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
                 }
-                else if (OnAdFailedToLoad != null) OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+                else if (OnAdFailedToLoad != null) OnAdFailedToLoad(this, new AdFailedToLoadEventArgs());
             });
         }
 
@@ -47,7 +47,7 @@ namespace GoogleMobileAds.Api
             loaded = false;
             AdStandIn.Later(() =>
             {
-                if (OnAdRewarded != null) OnAdRewarded(this, new Reward { Type = "Reward", Amount = 1 });
+                if (OnAdRewarded != null) OnAdRewarded(this, new Reward());
                 if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
             });
         }

@@ -32,7 +32,7 @@ namespace UnityEngine.Purchasing
                 return;
             }
             UnityPurchasing.TestPaysNext = false;
-            listener.ProcessPurchase(new PurchaseEventArgs(product));
+            listener.ProcessPurchase(new PurchaseEventArgs());
         }
     }
 }

@@ -3,11 +3,6 @@ namespace UnityEngine.Purchasing
 {
     public class PurchaseEventArgs
     {
-        public Product purchasedProduct { get; private set; }
-
-        internal PurchaseEventArgs(Product product)
-        {
-            purchasedProduct = product;
-        }
+        internal PurchaseEventArgs() { }
     }
 }

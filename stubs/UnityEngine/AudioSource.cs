@@ -7,21 +7,13 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float volume { get => vol; set => vol = Mathf.Clamp01(value); }
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool isPlaying { get; private set; }
 
         public void Play()
         {
             if (ReferenceEquals(clip, null)) return;
             isPlaying = true; left = clip.length;
-        }
-        public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
-        public void PlayOneShot(AudioClip clip, float volumeScale)
-        {
-            if (ReferenceEquals(clip, null)) return;
-            isPlaying = true; left = Mathf.Max(left, clip.length);
         }
         public void Stop() { isPlaying = false; left = 0f; }
 

@@ -26,7 +26,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
-        public bool CompareTag(string tag) => this.tag == tag;
         public bool activeSelf => self;
         // Prefab assets live outside the scene: never active in the hierarchy.
         public bool activeInHierarchy => !dead && self && (tr.par is null ? !prefab : tr.par.go.activeInHierarchy);
@@ -62,8 +61,7 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type q in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-                    if (q != null && GetComponent(q) is null) AddComponent(q);
+                if (GetComponent(r.m_Type0) is null) AddComponent(r.m_Type0);
             Component c = Add(componentType);
             if (activeInHierarchy) EngineLoop.WakeComp(c);
             return c;
@@ -100,7 +98,6 @@ namespace UnityEngine
             return null;
         }
         public T GetComponentInChildren<T>(bool includeInactive = false) { List<T> l = Collect<T>(includeInactive, true); return l.Count > 0 ? l[0] : default; }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Collect<T>(includeInactive, false).ToArray();
         // Depth first, this object first; below inactive objects only with all.
         List<T> Collect<T>(bool all, bool one, List<T> l = null)
         {
@@ -136,11 +133,6 @@ namespace UnityEngine
                 for (; i >= 0 && t is not null && t.go.nm == s[i]; i--) t = t.par;
                 if (i < 0 || i == 0 && s[0] == "" && t is null) return g;
             }
-            return null;
-        }
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (GameObject g in EngineLoop.objs) if (g.activeInHierarchy && g.tag == tag) return g;
             return null;
         }
     }

@@ -32,8 +32,6 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(string methodName) { foreach (Coroutine c in EngineLoop.cos) if (c.m == this && c.n == methodName) c.done = true; }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopAllCoroutines() => EngineLoop.StopAll(this);
 
         public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0f);
         public void InvokeRepeating(string methodName, float time, float repeatRate)

@@ -50,12 +50,8 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object => Clone(original, null, false, false, default, default);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => Clone(original, parent, false, false, default, default);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-            => Clone(original, parent, worldPositionStays, false, default, default);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
             => Clone(original, null, false, true, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-            => Clone(original, parent, false, true, position, rotation);
 
         // The copy's Awake / OnEnable run once the whole hierarchy and its fields are copied.
         static T Clone<T>(T original, Transform parent, bool world, bool at, Vector3 pos, Quaternion rot) where T : Object

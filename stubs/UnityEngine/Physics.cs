@@ -17,8 +17,6 @@ namespace UnityEngine
             hitInfo = a.Length > 0 ? a[0] : default;
             return a.Length > 0;
         }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-            => Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask);
         public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
             => Cast(origin, direction, maxDistance, layerMask);
 
@@ -73,7 +71,6 @@ namespace UnityEngine
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; d = direction.normalized; }
         public Vector3 origin { get; set; }
         public Vector3 direction { get => d; set => d = value.normalized; }
-        public Vector3 GetPoint(float distance) => origin + d * distance;
     }
 
     public struct RaycastHit

@@ -36,13 +36,8 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0) { string v = Get(key, 'i'); return v == null ? defaultValue : int.Parse(v, inv); }
         public static float GetFloat(string key, float defaultValue = 0f) { string v = Get(key, 'f'); return v == null ? defaultValue : float.Parse(v, inv); }
-        public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
         public static void SetInt(string key, int value) => Set(key, 'i', value.ToString(inv));
         public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", inv));
-        public static void SetString(string key, string value) => Set(key, 's', value);
-        public static bool HasKey(string key) => Keys.ContainsKey(key);
-        public static void DeleteKey(string key) { if (Keys.Remove(key)) Save(); }
-        public static void DeleteAll() { Keys.Clear(); Save(); }
 
         public static void Save()
         {

@@ -5,30 +5,17 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-
     public class Rigidbody : Component
     {
         public bool isKinematic { get; set; }
         public bool useGravity { get; set; } = true;
-        public float mass { get; set; } = 1f;
         public Vector3 velocity { get; set; }
-        [NonSerialized] Vector3 accel;
         [NonSerialized] List<Collider> contacts = new List<Collider>();
-
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
-        {
-            if (isKinematic) return;
-            if (mode == ForceMode.Force) accel += force / mass;
-            else if (mode == ForceMode.Acceleration) accel += force;
-            else velocity += mode == ForceMode.Impulse ? force / mass : force;
-        }
 
         internal override void EngineStep(float dt)
         {
             if (isKinematic) { contacts.Clear(); return; }
-            Vector3 v = velocity + accel * dt + (useGravity ? Physics.gravity * dt : Vector3.zero);
-            accel = Vector3.zero;
+            Vector3 v = velocity + (useGravity ? Physics.gravity * dt : Vector3.zero);
             var mine = new List<Collider>();
             List<Collider> all = Physics.Colliders();
             foreach (Collider c in all) if (!c.isTrigger && ReferenceEquals(c.rb, this)) mine.Add(c);
@@ -76,8 +63,5 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider { get; internal set; }
-        public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
     }
 }

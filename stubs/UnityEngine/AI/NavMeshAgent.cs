@@ -9,18 +9,13 @@ namespace UnityEngine.AI
 
         public float speed { get; set; } = 3.5f;
         public float angularSpeed { get; set; } = 120f;
-        public float acceleration { get; set; } = 8f;
         public float stoppingDistance { get; set; }
-        public bool autoBraking { get; set; } = true;
-        public float radius { get; set; } = 0.5f;
-        public float height { get; set; } = 2f;
         public bool updatePosition { get; set; } = true;
         public bool updateRotation { get; set; } = true;
         public bool isStopped { get; set; }
         public bool hasPath { get; private set; }
         public bool pathPending => false;
         public bool isPathStale => false;
-        public bool isOnNavMesh => enabled && gameObject.activeInHierarchy;
         public NavMeshPathStatus pathStatus { get; private set; }
         // set by callers, overwritten by the next step
         public Vector3 velocity { get; set; }
@@ -37,7 +32,6 @@ namespace UnityEngine.AI
             get => hasPath ? Target : nextPosition;
             set { dest = value; hasPath = true; pathStatus = NavMeshPathStatus.PathComplete; }
         }
-        public bool SetDestination(Vector3 target) { destination = target; return true; }
         public float remainingDistance => hasPath ? Vector3.Distance(nextPosition, Target) : 0f;
         public Vector3 desiredVelocity
         {
@@ -47,13 +41,6 @@ namespace UnityEngine.AI
                 Vector3 d = Target - nextPosition;
                 return d.magnitude > stoppingDistance ? d.normalized * speed : Vector3.zero;
             }
-        }
-        public void ResetPath() { hasPath = false; velocity = Vector3.zero; }
-        public bool Warp(Vector3 newPosition)
-        {
-            transform.position = newPosition; nextPosition = newPosition;
-            ResetPath();
-            return true;
         }
         public bool CalculatePath(Vector3 targetPosition, NavMeshPath path)
             => NavMesh.CalculatePath(nextPosition, targetPosition, NavMesh.AllAreas, path);
