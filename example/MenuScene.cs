@@ -184,6 +184,7 @@ public static class MenuScene
         Add<Camera>("Main Camera", null).tag = "MainCamera";
         MenuUI mui = Add<MenuUI>("MenuUI", null);
         mui.musicSource = mui.gameObject.AddComponent<AudioSource>();
+        mui.curGemReward = 20;
         Add<Effect.SoundEffect>("ClickSound", null);
         Add<Purchaser>("Purchaser", null);
         Transform canvas = Obj("Canvas", null).transform;

@@ -195,6 +195,20 @@ public class MenuUI : MonoBehaviour
         UpdatePlayerMoneyGemData();
     }
 
+    /// <summary>
+    /// The main menu's video gives curGemReward gems once, shown in the dialog's reward panel.
+    /// </summary>
+    public void GiveVideoReward()
+    {
+        rewardVideoWatched = true;
+        playerGem += curGemReward;
+        UpdatePlayerMoneyGemData();
+        TopPanel.instance.SetDisPlayMoneyGem();
+        dialog.SetActive(true);
+        SetActiveConfirm((int)Dialog.DialogMenu.reward);
+        mainMenu.SetRewardButtonActive();
+    }
+
     public static void UnlockAllScene()
     {
         curUnlockedScene = totalNumberOfScene - 1;

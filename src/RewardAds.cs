@@ -19,6 +19,8 @@ public static class RewardAds
             OnResumeAfterRewardAdsComplete = null;
             if (complete != null)
                 complete();
+            else if (MenuUI.instance)
+                MenuUI.instance.GiveVideoReward();
         };
         rewardBasedVideo.OnAdClosed += (sender, e) =>
         {

@@ -14,6 +14,7 @@ public class PayAdsTests
 	{
 		AdStandIn.TestAdAvailable = false;
 		RewardAds.ShowRewardVideo();
+		UnityEngine.EngineLoop.Frame(0.01f);
 		string p = Path.Combine(Path.GetTempPath(), "sniper-pa-" + Guid.NewGuid().ToString("N") + ".txt");
 		File.WriteAllText(p, "playerTut\ti1\n");
 		return new Session(false, p, ad);
@@ -81,11 +82,14 @@ public class PayAdsTests
 	}
 
 	[Fact]
-	public void RewardButton_OffOnceTheVideoIsWatched()
+	public void RewardVideo_GivesGemsOnceShowsTheRewardAndTurnsTheButtonOff()
 	{
 		Session s = Menu(true);
-		AdStandIn.TestAdAvailable = false; // no new video after this one
-		Assert.Contains("[Reward] Watch a video for gems (not interactable)", s.Do("click Reward", "wait 1"));
+		string r = s.Do("click Reward", "wait 1");
+		Assert.Contains("Gems: 120\n", r);
+		Assert.Contains("RewardText: Congrats , you have received 20 Diamonds for watching Ads", r);
+		Assert.Contains("[Reward] Watch a video for gems (not interactable)", r);
+		Assert.Contains("Gems: 120\n", s.Restart().screen);
 	}
 
 	[Fact]

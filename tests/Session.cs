@@ -17,6 +17,7 @@ public class Session
 		UnityEngine.Purchasing.UnityPurchasing.TestPaysNext = false;
 		GoogleMobileAds.Api.AdStandIn.TestAdAvailable = adAvailable;
 		DG.Tweening.DOTween.timeScale = 1f;
+		MenuUI.rewardVideoWatched = false;
 		prefs = prefsPath ?? Path.Combine(Path.GetTempPath(), "sniper-test-" + Guid.NewGuid().ToString("N") + ".txt");
 		Host.Start(prefs, testing);
 		screen = Host.Screen();
