@@ -41,6 +41,7 @@ public static class MissionScenes
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
         cam.AddComponent<FPSCam>().gunAudio = new AudioClip("Gunshot", 1);
+        cam.AddComponent<Effect.SoundEffect>();
         cam.AddComponent<FPSController>();
         GameObject gun = Go("Gun", cam.transform);
         gun.AddComponent<PGun>();

@@ -114,12 +114,22 @@ public class AS_ActionCamera : MonoBehaviour
             DisableAllCamera();
             return;
         }
-        GameObject target = ObjectLookAt ? ObjectLookAt : targetFollowAfterHit ? targetFollowAfterHit : bullet ? bullet.gameObject : null;
+        GameObject target = null;
+        if (ObjectLookAt)
+            target = ObjectLookAt;
+        else if (targetFollowAfterHit)
+            target = targetFollowAfterHit;
+        else if (bullet)
+            target = bullet.gameObject;
         if (!target)
             return;
         Vector3 p = target.transform.position;
         float dt = anotherTimeSystem ? Time.unscaledDeltaTime : Time.deltaTime;
-        Vector3 goal = camPos && target == targetFollowAfterHit ? camPos.transform.position : p - (p - transform.position).normalized * AP_BulletFollowPreset.camHitActionDistance;
+        Vector3 goal;
+        if (camPos && target == targetFollowAfterHit)
+            goal = camPos.transform.position;
+        else
+            goal = p - (p - transform.position).normalized * AP_BulletFollowPreset.camHitActionDistance;
         transform.position = Vector3.MoveTowards(transform.position, goal, followSpeed * dt);
         transform.LookAt(p);
     }

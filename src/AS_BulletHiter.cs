@@ -21,7 +21,12 @@ public class AS_BulletHiter : MonoBehaviour
     {
         DamageMult = GameController.CheckTagDamage(gameObject.tag);
         if (!RootObject)
-            RootObject = GetComponentInParent<Human>() ? GetComponentInParent<Human>().gameObject : transform.root.gameObject;
+        {
+            if (GetComponentInParent<Human>())
+                RootObject = GetComponentInParent<Human>().gameObject;
+            else
+                RootObject = transform.root.gameObject;
+        }
     }
 
     /// <summary>
@@ -60,8 +65,13 @@ public class AS_BulletHiter : MonoBehaviour
     {
         GameObject sound = new GameObject("SoundHit");
         sound.transform.position = point;
-        sound.AddComponent<AS_SoundOnHit>().Sounds = gameObject.tag == "Head" ? Stuffs.stu.HeadShotSounds
-            : damageManage ? Stuffs.stu.BodySounds : Stuffs.stu.ObjectSounds;
+        AS_SoundOnHit hitSound = sound.AddComponent<AS_SoundOnHit>();
+        if (gameObject.tag == "Head")
+            hitSound.Sounds = Stuffs.stu.HeadShotSounds;
+        else if (damageManage)
+            hitSound.Sounds = Stuffs.stu.BodySounds;
+        else
+            hitSound.Sounds = Stuffs.stu.ObjectSounds;
         Destroy(sound, 3);
     }
 }

@@ -11,6 +11,6 @@ public class AS_SoundOnHit : MonoBehaviour
     {
         // The template made by GameController.AddHitObjectAudio gets no sounds.
         if (Sounds != null && Sounds.Length > 0)
-            AudioSource.PlayClipAtPoint(Sounds[Random.Range(0, Sounds.Length)], transform.position);
+            AudioSource.PlayClipAtPoint(Sounds[Random.Range(0, Sounds.Length)], transform.position, MenuUI.sFXVolume);
     }
 }

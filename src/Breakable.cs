@@ -5,5 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Breakable : MonoBehaviour
 {
-	public static event System.Action<Vector3, float, float> OnBreakableExplode;
+	public delegate void BreakableExplodeDelegate(Vector3 explodePos, float range, float damage);
+	public static event BreakableExplodeDelegate OnBreakableExplode;
 }

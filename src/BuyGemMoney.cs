@@ -107,7 +107,8 @@ public class BuyGemMoney : MonoBehaviour
             curCos = moneyCost;
 
         // The last buyer's pending handler is removed first, so one Yes confirms once.
-        if (Dialog.instance.curInstance) Dialog.OnPurchased -= Dialog.instance.curInstance.SetOnConfirm;
+        if (Dialog.instance.curInstance)
+            Dialog.OnPurchased -= Dialog.instance.curInstance.SetOnConfirm;
         Dialog.OnPurchased += SetOnConfirm;
 
         if (gunPerma)

@@ -10,11 +10,19 @@ public class CSpawn : HSpawn
 	public override void Active()
 	{
 		GameController gc = GameController.gc;
-		humanprefab = skinSetting.specificPrefab ? skinSetting.specificPrefab : gc.cPrefabs[Random.Range(0, gc.cPrefabs.Count)];
+		if (skinSetting.specificPrefab)
+			humanprefab = skinSetting.specificPrefab;
+		else if (isPoliceCitizen)
+			humanprefab = gc.policePrefabs[Random.Range(0, gc.policePrefabs.Count)];
+		else
+			humanprefab = gc.cPrefabs[Random.Range(0, gc.cPrefabs.Count)];
 		Spawn();
-		hc = isHostageHolder ? humanObject.AddComponent<CitizenH>()
-			: isPoliceCitizen ? humanObject.AddComponent<CitizenPolice>()
-			: (Human)humanObject.AddComponent<Citizen>();
+		if (isHostageHolder)
+			hc = humanObject.AddComponent<CitizenH>();
+		else if (isPoliceCitizen)
+			hc = humanObject.AddComponent<CitizenPolice>();
+		else
+			hc = humanObject.AddComponent<Citizen>();
 		hc.hosHolder = GetComponentInParent<HosHolderParent>();
 		if (hc.hosHolder) hc.hosHolder.hostage = humanObject;
 		if (isPoliceCitizen) gc.lstPoliceCitizen.Add((CitizenPolice)hc);

@@ -15,15 +15,22 @@ public class ESpawn : HSpawn
 		GameController gc = GameController.gc;
 		humanprefab = skinSetting.specificPrefab ? skinSetting.specificPrefab : gc.ePrefabs[Random.Range(0, gc.ePrefabs.Count)];
 		Spawn();
-		hc = isHostageHolder ? humanObject.AddComponent<EnemyH>()
-			: isDrivingCar || isDrivingHeli ? humanObject.AddComponent<EnemyD>()
-			: isGuard ? humanObject.AddComponent<EnemyGuard>()
-			: isEnemyWar ? humanObject.AddComponent<EnemyWar>()
-			: canAttack ? humanObject.AddComponent<EnemyA>()
-			: (Human)humanObject.AddComponent<EnemyC>();
+		if (isHostageHolder)
+			hc = humanObject.AddComponent<EnemyH>();
+		else if (isDrivingCar || isDrivingHeli)
+			hc = humanObject.AddComponent<EnemyD>();
+		else if (isGuard)
+			hc = humanObject.AddComponent<EnemyGuard>();
+		else if (isEnemyWar)
+			hc = humanObject.AddComponent<EnemyWar>();
+		else if (canAttack)
+			hc = humanObject.AddComponent<EnemyA>();
+		else
+			hc = humanObject.AddComponent<EnemyC>();
 		hc.isTargetEnemy = isTargetEnemy;
 		hc.runningAway = runningAway;
 		hc.aimTime = aimTime;
+		hc.isSniper = isSniper;
 		hc.hosHolder = GetComponentInParent<HosHolderParent>();
 		if (hc.hosHolder) hc.hosHolder.enemy = humanObject;
 		if (isEnemyWar) gc.lstEnemyWar.Add((EnemyWar)hc);

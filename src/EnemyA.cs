@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// An enemy that attacks the player. Once it notices him (a shot near it, a hit, or from the start
-/// when its spawn sets an aimTime) it aims for aimTime (else minAimTime..maxAimTime), then fires:
+/// when its spawn sets an aimTime) it aims for aimTime (else GSet's minAimTime..maxAimTime), then fires:
 /// while it fires it counts in numberEnemiesFiring, which keeps GameController's damage loop going.
 /// </summary>
 public class EnemyA : EnemyC
@@ -34,7 +34,7 @@ public class EnemyA : EnemyC
 	{
 		actionState = Humanstate.aim;
 		SetSpeedOnAction();
-		yield return new WaitForSeconds(aimTime >= 0 ? aimTime : Random.Range(minAimTime, maxAimTime));
+		yield return new WaitForSeconds(aimTime >= 0 ? aimTime : Random.Range(GSet.gs.minAimTime, GSet.gs.maxAimTime));
 		if (isDead) yield break;
 		actionState = Humanstate.attack;
 		SetSpeedOnAction();

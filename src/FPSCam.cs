@@ -25,7 +25,7 @@ public class FPSCam : MonoBehaviour
 
     public void PlayGunAudio(Vector3 pos)
     {
-        AudioSource.PlayClipAtPoint(gunAudio, pos);
+        AudioSource.PlayClipAtPoint(gunAudio, pos, MenuUI.sFXVolume);
     }
 
     public void SchedulePlayDangerousSound()

@@ -8,7 +8,7 @@ using GoogleMobileAds.Api;
 public static class GAds
 {
     const string interstitialUnitId = "ca-app-pub-3940256099942544/1033173712";
-    public static event Action OnResumeAfterAdsClose;
+    public static event GameController.NoParamDelegate OnResumeAfterAdsClose;
     static InterstitialAd interstitial;
 
     /// <summary>
@@ -25,7 +25,7 @@ public static class GAds
 
     static void AdClosed(object sender, EventArgs e)
     {
-        Action resume = OnResumeAfterAdsClose;
+        GameController.NoParamDelegate resume = OnResumeAfterAdsClose;
         OnResumeAfterAdsClose = null;
         RequestInterstitial();
         if (resume != null)

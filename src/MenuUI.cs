@@ -102,8 +102,14 @@ public class MenuUI : MonoBehaviour
 
     static PlayerGunLevel LoadGunLevel(int gun)
     {
-        return new PlayerGunLevel { damageLvl = GunPartLevel(gun, fDamage), rangeLvl = GunPartLevel(gun, fRange), stabilityLvl = GunPartLevel(gun, fStability),
-            zoomLvl = GunPartLevel(gun, fZoom), magazineLvl = GunPartLevel(gun, fMagazine), reloadLvl = GunPartLevel(gun, fReload) };
+        PlayerGunLevel level = new PlayerGunLevel();
+        level.damageLvl = GunPartLevel(gun, fDamage);
+        level.rangeLvl = GunPartLevel(gun, fRange);
+        level.stabilityLvl = GunPartLevel(gun, fStability);
+        level.zoomLvl = GunPartLevel(gun, fZoom);
+        level.magazineLvl = GunPartLevel(gun, fMagazine);
+        level.reloadLvl = GunPartLevel(gun, fReload);
+        return level;
     }
 
     static int GunPartLevel(int gun, string field)

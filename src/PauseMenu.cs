@@ -58,7 +58,7 @@ public class PauseMenu : SubMenu {
 			Debug.Log("set brief text "+MenuUI.curScene.sceneData.brief);
 
 			txtBrief.text = MenuUI.curScene.sceneData.brief;
-			txtDescription.text = MenuUI.curScene.sceneData.description;
+			txtDescription.text = StaticCheck.ConvertLineEnd(MenuUI.curScene.sceneData.description);
 			MissionDetail.SetActivePhotoIfExist (objHumanImage, MenuUI.curScene.sceneData.humanPhoto);
 			MissionDetail.SetActivePhotoIfExist (objsceneImage, MenuUI.curScene.sceneData.scenePhoto);
 		}

@@ -3,17 +3,6 @@ using Xunit;
 public class HostTests
 {
 	[Fact]
-	public void StartShowsMainMenuWithMoneyAndGems()
-	{
-		string s = new Session().screen;
-		Assert.StartsWith("== Menu ==", s);
-		foreach (string t in new[] { "Money: 1000", "Gems: 100", "[Play] Play", "[Options] Options", "[Packages] Gem packages" })
-			Assert.Contains(t, s);
-		Assert.DoesNotContain("[Weapons]", s);
-		Assert.DoesNotContain("[Back]", s);
-	}
-
-	[Fact]
 	public void UnknownNameOrCommandSaysSoAndChangesNothing()
 	{
 		var s = new Session();

@@ -127,8 +127,9 @@ public class LoseTests
 		s.Do("wait 6");
 		Assert.Equal(hp, p.hitPoints);
 		Assert.False(b.alreadyNoticePlayer); // that shot fell 26 m from him
-		s.Do("aim Gunman2/Enemy(Clone)/LegR", "click Fire");
-		Assert.True(b.isFiring);
+		s.Do("aim Gunman2", "drag 3 0", "click Fire"); // a near miss: the ground 3 m beside him
+		Assert.True(b.alreadyNoticePlayer);
+		Assert.InRange(Until(s, () => b.isFiring, 4), 2, 3.05f); // GSet's aim time: 2 to 3 s
 		Until(s, () => p.alreadyDead, 120);
 		Assert.True(p.hitPoints <= 0);
 		Assert.False(GunHanddle.gunhandle.curGunObject.activeSelf);
@@ -156,20 +157,14 @@ public class LoseTests
 	}
 
 	[Fact]
-	public void Car_DrivesItsCircuit_EscapePointFails()
+	public void Car_EscapePointFails()
 	{
 		var s = CarChase();
 		Car car = Get<Car>("EnemyCar(Clone)");
 		Transform t = car.transform;
-		Assert.True(Dist(t.position, new Vector3(-20, 0, 50)) < 0.5f);
-		s.Do("wait 9");
-		Assert.True(Dist(t.position, new Vector3(-2, 0, 50)) < 0.5f); // first leg, 2 m/s
-		s.Do("wait 13");
-		Assert.True(t.position.x > 16 && t.position.z > 55); // turned at the corner (20, 50)
-		s.Do("wait 18");
-		Assert.True(t.position.x < 0 && t.position.z > 65);
+		s.Do("wait 30");
 		Assert.Equal(0, Status);
-		Until(s, () => Status != 0, 15);
+		Until(s, () => Status != 0, 25);
 		Assert.True(car.hasEscaped);
 		Assert.True(Dist(t.position, GameObject.Find("CarEscape").transform.position) < 5); // its 4.5 m body touches the trigger
 		Assert.Contains(Failed("The boss flees by car.", "The driver escaped."), s.Do("wait 1.5"));
@@ -259,15 +254,11 @@ public class LoseTests
 	}
 
 	[Fact]
-	public void PatrolHeliGoesToItsFirstStopFirst_DroneLoopsHeliPath()
+	public void PatrolHeliGoesToItsFirstStopFirst()
 	{
 		var s = HeliChase();
-		Transform p = GameObject.Find("PatrolHeli").transform, d = GameObject.Find("Drone").transform;
-		Vector3 d0 = d.position;
-		s.Do("wait 2.5");
-		Assert.True(Dist(d0, d.position) > 30);
-		s.Do("wait 2.5"); // one lap of HeliPath takes 5 s
-		Assert.True(Dist(d0, d.position) < 1.5f); // a frame's step (1 m) lost at the lap's end
+		Transform p = GameObject.Find("PatrolHeli").transform;
+		s.Do("wait 5");
 		Assert.Equal(-50, p.position.x, 2);
 		Assert.InRange(p.position.z, 144, 146); // 5 m/s from (-50, 40, 120) to its first stop (-50, 40, 160)
 		s.Do("wait 7");

@@ -97,6 +97,12 @@ public class MenuTests
 			Assert.DoesNotContain("[Barrel]", s.screen);
 			Assert.DoesNotContain("[Mission1]", s.screen);
 		}
+		s.Do("click PlayPackages");
+		foreach (string pack in new[] { "[Pack1] 1000 | $0.99", "[Pack2] 6000 | $4.99", "[Pack3] 15000 | $9.99", "[Pack4] 28000 | $15.99" })
+			Assert.Contains(pack, s.screen);
+		s.Do("click Back");
+		Assert.DoesNotContain("PayTitle", s.screen);
+		Assert.Contains("[Weapons] Weapons\n[Upgrades]", s.screen);
 		s.Do("click Weapons", "click Add");
 		Assert.Contains("PayTitle", s.screen);
 		s.Do("click Back");

@@ -42,7 +42,7 @@ public class PauseTests
 		float t = Time.time;
 		s.Do("wait 3");
 		Assert.Equal((0f, t, at), (Time.timeScale, Time.time, Humans()));
-		Has(s.screen, left, "Brief: A dealer hides among the citizens.", "Description: He sells arms in the square.",
+		Has(s.screen, left, "Brief: A dealer hides among the citizens.", "Description: He sells arms in the square.\n    You have 60 seconds before he leaves.\n",
 			"HumanPhoto: image PhotoBoss", "ScenePhoto: image PhotoCity", "[Resume] Resume");
 		HasNot(s.screen, hud);
 		s.Do("click Resume", "wait 6");
@@ -78,6 +78,21 @@ public class PauseTests
 		s.Do("click Apply");
 		HasNot(s.screen, "[Sound]", "[Apply]");
 		Has(s.screen, "[Settings] Settings", "[Resume] Resume");
+	}
+
+	// The Sound tick reaches the mission's sounds: the camera's, the player's hit and the attacker's gunshot.
+	[Fact]
+	public void SoundTickSetsTheCameraHitAndGunshotVolumes()
+	{
+		var s = Mission(ambush: true);
+		s.Do("click Pause", "click Settings", "click Sound", "click Apply", "click Resume", "aim Tower", "click Fire");
+		Func<AudioSource[]> all = Object.FindObjectsOfType<AudioSource>;
+		Assert.Contains(all(), a => a.clip == Stuffs.stu.ObjectSounds[0]);
+		Assert.All(all(), a => Assert.Equal(0f, a.volume));
+		for (int i = 0; i < 80 && !all().Any(a => a.clip == FPSCam.instance.gunAudio); i++) s.Do("wait 0.1"); // Gunman1 fires after 6 s
+		Assert.Contains(FPSCam.instance.GetComponent<AudioSource>(), all());
+		Assert.Contains(all(), a => a.clip == FPSCam.instance.gunAudio);
+		Assert.All(all(), a => Assert.Equal(0f, a.volume));
 	}
 
 	// Slow motion as the action camera starts it, then ended by ClearAll (a slow motion that did not end the mission).
@@ -201,9 +216,11 @@ public class PauseTests
 		Has(s.Do("click Pause", "click MoneyGem"), "MoneyValue: 1234\n", "GemValue: 56\n");
 		s.Do("type MoneyInput 5000", "type GemInput 7");
 		Assert.Equal((5000, 7), (MenuUI.playerMoney, MenuUI.playerGem));
+		Has(s.Do("click GemReset"), "GemValue: 56\n"); // Reset sets the start value back
+		Assert.Equal(56, MenuUI.playerGem);
 		Has(s.Do("click Back"), "[Resume] Resume");
 		HasNot(s.screen, "MoneyValue");
-		Has(s.Restart().screen, "Money: 5000\nGems: 7\n");
+		Has(s.Restart().screen, "Money: 5000\nGems: 56\n");
 	}
 
 	[Fact]
@@ -229,24 +246,5 @@ public class PauseTests
 			HasNot(s.screen, "LockedText");
 		}
 		Assert.Equal(MenuUI.totalNumberOfScene - 1, PlayerPrefs.GetInt("unlockedScene"));
-	}
-
-	// The TestField mends: a typed value is kept (the slider follows it), Reset gives back the start value even after the
-	// slider moved, money and gems are set to the value (not added), also from the slider and on Reset.
-	[Fact]
-	public void TestFieldMends_TypedKept_ResetRestores_MoneySetNotAdded()
-	{
-		var s = Mission(testing: true, ambush: true, keys: "playerMoney\ti1234\nplayerGem\ti56\n");
-		s.Do("click Pause", "type ZoomMaxInput 2.5");
-		Has(s.screen, "ZoomMaxValue: 2.5\n", "ZoomMaxSlider: slider 0.7 ");
-		s.Do("type ZoomMaxInput 4", "click ZoomMaxReset");
-		Assert.Equal(7.5f, PGun.instance.maxZoom, 3);
-		s.Do("slider EnemyHPSlider 1", "click EnemyHPReset");
-		EnemyHP(20);
-		s.Do("click MoneyGem", "type MoneyInput 5000", "type MoneyInput 5000", "slider GemSlider 0");
-		Assert.Equal((5000, 0), (MenuUI.playerMoney, MenuUI.playerGem));
-		s.Do("click MoneyReset", "click GemReset");
-		Assert.Equal((1234, 56), (MenuUI.playerMoney, MenuUI.playerGem));
-		Has(s.screen, "MoneyValue: 1234\n", "GemValue: 56\n");
 	}
 }

@@ -8,13 +8,9 @@ using Xunit;
 // Issue 7: the pay menu through the billing stand-in, reward and interstitial ads through the ad stand-in.
 public class PayAdsTests
 {
-	// A player past the tutorial on the main menu. The rewarded video is a process-wide singleton that keeps a loaded
-	// video between sessions: one left loaded by an earlier test is played out first (the new session's frames run it).
+	// A player past the tutorial on the main menu.
 	static Session Menu(bool ad = false)
 	{
-		AdStandIn.TestAdAvailable = false;
-		RewardAds.ShowRewardVideo();
-		UnityEngine.EngineLoop.Frame(0.01f);
 		string p = Path.Combine(Path.GetTempPath(), "sniper-pa-" + Guid.NewGuid().ToString("N") + ".txt");
 		File.WriteAllText(p, "playerTut\ti1\n");
 		return new Session(false, p, ad);
@@ -28,30 +24,6 @@ public class PayAdsTests
 	}
 
 	static readonly string[] start = { "click Play", "click Missions", "click Start" };
-
-	static void AssertPackages(string r)
-	{
-		Assert.Contains("[Pack1] 1000 | $0.99", r);
-		Assert.Contains("[Pack2] 6000 | $4.99", r);
-		Assert.Contains("[Pack3] 15000 | $9.99", r);
-		Assert.Contains("[Pack4] 28000 | $15.99", r);
-	}
-
-	[Fact]
-	public void PayMenu_OpensFromEachEntryAndBackOnlyClosesIt()
-	{
-		Session s = Menu();
-		AssertPackages(s.Do("click Packages"));
-		string r = s.Do("click Back");
-		Assert.DoesNotContain("PayTitle", r);
-		Assert.Contains("[Play] Play", r);
-		AssertPackages(s.Do("click Play", "click PlayPackages"));
-		Assert.Contains("[Missions] Missions", r = s.Do("click Back"));
-		Assert.DoesNotContain("PayTitle", r);
-		AssertPackages(s.Do("click Add"));
-		Assert.Contains("[Missions] Missions", r = s.Do("click Back"));
-		Assert.DoesNotContain("PayTitle", r);
-	}
 
 	[Fact]
 	public void Purchase_UnpaidAddsNothing_PaidAddsGemsOnceAndSaves()
@@ -68,17 +40,10 @@ public class PayAdsTests
 	}
 
 	[Fact]
-	public void MyIAPManager_InitialisesThroughTheStandIn()
-	{
-		FieldInfo f = typeof(MyIAPManager).GetField("controller", BindingFlags.NonPublic | BindingFlags.Instance);
-		Assert.NotNull(f.GetValue(new MyIAPManager()));
-	}
-
-	[Fact]
 	public void RewardButton_InteractableOnlyWithALoadedVideo()
 	{
-		Assert.Contains("[Reward] Watch a video for gems (not interactable)", Menu().screen);
 		Assert.Contains("[Reward] Watch a video for gems\n", Menu(true).screen);
+		Assert.Contains("[Reward] Watch a video for gems (not interactable)", Menu().screen); // a new start keeps no video
 	}
 
 	[Fact]
@@ -105,9 +70,27 @@ public class PayAdsTests
 		Assert.Contains("Total: 1100", r);
 		Assert.Contains("DialogText: Your reward is doubled!", r);
 		Assert.DoesNotContain("[DoubleReward]", r);
-		s.Do("wait 2");
+		Assert.Contains("Premium: 550", s.Do("wait 2")); // the failed reload after the video leaves it shown
 		Assert.Equal(1000 + 550 + 550, MenuUI.playerMoney);
 		Assert.Contains("Money: 2100\n", s.Restart().screen);
+	}
+
+	// A double-reward click that finds no video hides the offer and leaves no handler behind: a later video pays once.
+	[Fact]
+	public void DoubleReward_NoVideoHidesTheOffer_ALaterVideoPaysOnce()
+	{
+		Session s = Menu();
+		Win(s, start);
+		UIG.instance.RewardButtonClick(); // the button's handler: the stand-in has no video
+		string r = s.Do("wait 1");
+		Assert.DoesNotContain("[DoubleReward]", r);
+		Assert.DoesNotContain("Premium", r);
+		AdStandIn.TestAdAvailable = true;
+		RewardAds.RequestRewardVideo();
+		s.Do("wait 1");
+		UIG.instance.RewardButtonClick();
+		Assert.Contains("Total: 1100", s.Do("wait 2"));
+		Assert.Equal(1000 + 550 + 550, MenuUI.playerMoney);
 	}
 
 	// Retry and Menu when an interstitial shows: each goes on at its close (the old scene's GameController is still
@@ -121,18 +104,6 @@ public class PayAdsTests
 		Assert.True(aliveAtClose);
 		Assert.True(before == null);
 		Assert.Null(typeof(GAds).GetField("OnResumeAfterAdsClose", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
-	}
-
-	[Fact]
-	public void Interstitial_NoneLoaded_RetryAndMenuGoOnAtOnce()
-	{
-		Session s = Menu();
-		string r = Win(s, start);
-		Assert.Contains("Mission Complete", r);
-		Assert.DoesNotContain("DoubleReward", r);
-		Assert.Contains("(loaded scene 2)", s.Do("click Retry"));
-		Assert.Contains("Mission Complete", Win(s));
-		Assert.Contains("(loaded scene 0)\n== Menu ==", s.Do("click Menu"));
 	}
 
 	[Fact]

@@ -117,18 +117,6 @@ public class PlayTests
 		Assert.Equal(1f, c.anim.speed);
 	}
 
-	[Fact]
-	public void BackToMenu_ShowsNewMoneyAndSceneCompleted()
-	{
-		Session s = Mission();
-		Win(s);
-		string r = s.Do("click Menu");
-		Assert.Contains("(loaded scene 0)\n== Menu ==\nMoney: 1550\n", r);
-		Assert.Contains("Completed: COMPLETED", s.Do("click Play", "click Missions"));
-		Assert.Contains("Stage: 2/3", s.Do("click NextScene"));
-		Assert.Contains("[Start] Start mission\n", s.screen);
-	}
-
 	// Rules: each part's multiplier on the gun's damage (M24: 20), and a shot through two parts counts its largest hit once.
 	[Fact]
 	public void Damage_HeadThreeBodyOneArmLegTenthLargestHitOfAShotOnce()

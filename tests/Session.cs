@@ -10,6 +10,7 @@ public class Session
 {
 	public readonly string prefs;
 	public string screen;
+	readonly int caught = UnityEngine.Debug.exceptionCount;
 
 	public Session(bool testing = false, string prefsPath = null, bool adAvailable = false)
 	{
@@ -21,6 +22,7 @@ public class Session
 		prefs = prefsPath ?? Path.Combine(Path.GetTempPath(), "sniper-test-" + Guid.NewGuid().ToString("N") + ".txt");
 		Host.Start(prefs, testing);
 		screen = Host.Screen();
+		NothingThrown();
 	}
 
 	// Runs the commands in turn and returns what the last one printed.
@@ -30,8 +32,15 @@ public class Session
 		{
 			screen = Host.Run(c);
 			Assert.DoesNotContain("error:", screen);
+			NothingThrown();
 		}
 		return screen;
+	}
+
+	// The engine stand-in catches what the game throws in Start, Update and coroutines and goes on, as Unity does.
+	void NothingThrown()
+	{
+		Assert.True(caught == UnityEngine.Debug.exceptionCount, "the game threw an exception the engine caught (run the host with --log to see it)");
 	}
 
 	// The same player starting the game again on the same saved data.

@@ -25,6 +25,13 @@ namespace GoogleMobileAds.Api
             pending.Add(a);
         }
 
+        // A new start: no ad event pending and no video loaded.
+        internal static void Reset()
+        {
+            pending.Clear();
+            RewardBasedVideoAd.Instance.loaded = false;
+        }
+
         static void Tick()
         {
             Action[] now = pending.ToArray();

@@ -6,7 +6,7 @@ namespace GoogleMobileAds.Api
     public class RewardBasedVideoAd
     {
         static readonly RewardBasedVideoAd instance = new RewardBasedVideoAd();
-        bool loaded;
+        internal bool loaded;
 
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;

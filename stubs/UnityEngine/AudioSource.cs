@@ -18,7 +18,6 @@ namespace UnityEngine
         public void Stop() { isPlaying = false; left = 0f; }
 
         // plays the clip from a new object at the position, destroyed when the clip ends
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayClipAtPoint(clip, position, 1f); }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
         {
             GameObject go = new GameObject("One shot audio");

@@ -64,7 +64,7 @@ namespace UnityEngine
             Input.End();
         }
 
-        // Destroys every object (assets and DontDestroyOnLoad ones too) and all pending work; scenes and tickers stay.
+        // Destroys every object (assets and DontDestroyOnLoad ones too) and all pending work, ad events and a loaded video too; scenes and tickers stay.
         public static void Reset()
         {
             hold = 0;
@@ -73,6 +73,7 @@ namespace UnityEngine
             objs.Clear(); comps.Clear(); cos.Clear(); invs.Clear(); dels.Clear();
             Time.Reset(); Input.Reset(); SceneManager.Reset(); Physics.Reset();
             Application.quitRequested = false;
+            GoogleMobileAds.Api.AdStandIn.Reset();
         }
 
         static void Each(string msg)
