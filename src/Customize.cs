@@ -318,7 +318,7 @@ public class MatHuman : MatSelect {
 			backpack.GetComponent<MatSelect>().SetRandomMat();
 		}
 
-		if(skinSetting.RbagMat) {
+		if(skinSetting.RbagMat && rbag) {
 			rbag.GetComponent<MatSelect>().SetTexture(skinSetting.RbagMat);
 		}  
 		else if(rbag || hasRbag) {
@@ -429,13 +429,13 @@ public class MatParts : MatHuman {
 			Debug.Log("hereeeeeeeeee" + gameObject);
 			for(int i = matLists.Count; i < listBodyParts.Count; i++) {
 				MeshParts meshParts = listBodyParts[i];
+				var index = Random.Range(0, meshParts.matLists.Count);
 
 				if(i == 0) {
-					curMat = meshParts.matLists[i];
+					curMat = meshParts.matLists[index];
 				}
 
 				meshParts = listBodyParts[i];
-				var index = Random.Range(0, meshParts.matLists.Count);
 				curListIndexMatSet.Add(index);
 
 				StaticCheck.SetTextureList(meshParts.meshLists, meshParts.matLists[index]);

@@ -106,6 +106,7 @@ public class EnemyH : EnemyC
 	}
 
 	public void MyHostageDead(){
+		hostageDead = true;
 		if(isDead) return;
 		StopCoroutine("WaitForAttackTime");
 

@@ -942,9 +942,9 @@ public class GameController : MonoBehaviour {
     public void AddHitObjectAudio(Vector3 point) {
         GameObject okObject = new GameObject("SoundHit");
         okObject.AddComponent<AS_SoundOnHit>();
-        // Clones the template object, so the object named "SoundHit" that was created above stays
-        // in the scene.
+        // Clones the template object, which is then destroyed.
         GameObject actualObject = Instantiate(okObject, point, Quaternion.identity) as GameObject;
+        Object.Destroy(okObject);
         actualObject.GetComponent<AS_SoundOnHit>().Sounds = Stuffs.stu.ObjectSounds;
         Object.Destroy(actualObject, 3);
     }

@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class HeliControl : Vehicles
 {
-    public static float rotateSpeed = 120;
+    public float rotateSpeed = 120;
     public static float timeToNotRotate = 8f;
     public DOTweenPath doPath;
 
@@ -93,7 +93,10 @@ public class HeliControl : Vehicles
     public IEnumerator WaitForSlowMotion()
     {
         yield return new WaitForSeconds(12f);
-        GameController.gc.SetMissionStatusFailed();
+        if (!isFallingDown)
+        {
+            GameController.gc.SetMissionStatusFailed();
+        }
     }
 
     private void MyCallbackOnWaypointChange(int waypointIndex)
@@ -186,8 +189,7 @@ public class HeliControl : Vehicles
     }
 
     /// <summary>
-    /// Ends once rotateSpeed reaches zero or below. rotateSpeed is static, so the reduced value
-    /// carries over to other helicopters.
+    /// Ends once rotateSpeed reaches zero or below.
     /// </summary>
     public IEnumerator RotateInFall()
     {

@@ -486,6 +486,8 @@ public abstract class Human : DamManage
 	public virtual void ReachFinalPoint()
 	{
 		Disappear();
+		// Gone: a shot before the delayed Destroy must not run Dead and Disappear again.
+		isDead = true;
 		Destroy(gameObject,1);
 	}
 

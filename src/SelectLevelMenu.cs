@@ -23,8 +23,8 @@ public class SelectLevelMenu : UIBase {
     /// </summary>
     public void SetArrowPos(Transform parent)
     {
-        Vector2 _arrowAnchorMin = new Vector2(1, 0);
-        Vector2 _arrowAnchorMax = new Vector2(0, 1);
+        Vector2 _arrowAnchorMin = new Vector2(0.5f, 0);
+        Vector2 _arrowAnchorMax = new Vector2(0.5f, 1);
         Vector2 _arrowPivot = new Vector2(0.5f, 0.5f);
 
         pivotArrow.transform.SetParent(parent);

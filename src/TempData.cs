@@ -10,7 +10,7 @@ public class TempData : MonoBehaviour
     public int isRandomMission;
 
 
-    public  TempData instance;
+    public static TempData instance;
 
     /// <summary>
     /// Kept across scene loads. The object is destroyed instead when its instance field already

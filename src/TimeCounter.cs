@@ -27,13 +27,14 @@ public class TimeCounter : MonoBehaviour {
 
     /// <summary>
     /// Duration is cut to whole seconds, so 5.9 counts from 5. The first tick is 0.1s in, so the
-    /// display shows duration minus 1 almost at once. Each call adds another InvokeRepeating.
+    /// display shows duration minus 1 almost at once. Each call restarts the count.
     /// </summary>
     public void StartCountTime(float Timeduration) {
         timeStartCount = Time.time;
         duration = Timeduration;
         timeRemaining = (int)(duration);
         timeEnabled = true;
+        CancelInvoke("CountTime");
         InvokeRepeating("CountTime",0.1f,1);
     }
 }

@@ -94,6 +94,17 @@ public class LoseTests
 		Assert.InRange(Until(s, () => c.isDead, 5), 0.5f, 0.9f);
 		Assert.False(h.isDead);
 		Assert.Contains(Failed("A gang holds a hostage.", "The hostage was killed."), s.Do("wait 1.5"));
+
+		// hit, then she is killed by the player before he shoots: he does not shoot her body (kept here) again
+		s = Hostage();
+		c = Get<CitizenH>("Hostage/Woman(Clone)");
+		c.notSetCorpse = true;
+		int deaths = 0;
+		GameController.OnCitizenDead += () => deaths++;
+		s.Do("aim Holder/Enemy(Clone)/LegR", "click Fire", "aim Hostage/Woman(Clone)/Body", "click Fire");
+		Assert.True(c.isDead);
+		s.Do("wait 1.5");
+		Assert.Equal(1, deaths);
 	}
 
 	[Fact]
@@ -154,6 +165,11 @@ public class LoseTests
 		Assert.Equal(1, Status);
 		Assert.Contains("SuccessTitle: Mission Complete", s.screen);
 		Assert.DoesNotContain("Mission Failed", s.screen);
+
+		s = Citizens();
+		s.Do("wait 5");
+		UIG.instance.timeCounter.StartCountTime(30); // started again: the count restarts, one a second
+		Assert.Contains("TimeLeft: TimeLeft : 25\n", s.Do("wait 5"));
 	}
 
 	[Fact]
@@ -217,6 +233,19 @@ public class LoseTests
 		Assert.Equal(0, Status);
 		s.Do("wait 0.7");
 		Assert.Equal(-1, Status);
+
+		// shot down within those 12 seconds, after the slow motion (another target still to find): no failure
+		s = HeliChase();
+		t = GameObject.Find("EnemyHeli(Clone)").transform;
+		GameController.gc.numberTargetRemaining = 2;
+		Until(s, () => t.position.x > 24.5f, 40);
+		GameController.gc.SetSlowMotion();
+		Until(s, () => t.position.x > 25.01f, 40);
+		AS_ActionCamera.aac.ClearAll();
+		s.Do("wait 8", "aim PilotSeat/Enemy(Clone)/Body", "click Fire", "wait 2");
+		Assert.True(t.GetComponent<HeliControl>().isFallingDown);
+		s.Do("wait 3");
+		Assert.Equal(0, Status);
 	}
 
 	static int Explosions(Transform t)
@@ -229,7 +258,6 @@ public class LoseTests
 	[Fact]
 	public void Heli_PilotKilled_FallsAfterAMomentSpinningSlower_ExplodesTwiceOnTheGround()
 	{
-		HeliControl.rotateSpeed = 120; // a static a fall lowers to 0 for good; a new process starts at 120
 		var s = HeliChase();
 		HeliControl heli = Get<HeliControl>("EnemyHeli(Clone)");
 		Transform t = heli.transform;
@@ -240,10 +268,10 @@ public class LoseTests
 		Assert.InRange(t.position.y, y - 0.05f, y + 0.05f);
 		s.Do("wait 1");
 		Assert.True(heli.isFallingDown);
-		float r = HeliControl.rotateSpeed;
+		float r = heli.rotateSpeed;
 		s.Do("wait 2");
 		Assert.True(t.position.y < y - 0.3f);
-		Assert.True(r < 120 && HeliControl.rotateSpeed < r && HeliControl.rotateSpeed > 0);
+		Assert.True(r < 120 && heli.rotateSpeed < r && heli.rotateSpeed > 0);
 		Until(s, () => Explosions(t) > 0, 5);
 		Assert.True(t.position.y < 3);
 		s.Do("wait 1.5");

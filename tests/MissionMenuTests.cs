@@ -68,6 +68,10 @@ public class MissionMenuTests
 		Assert.Equal(Mission.selectedColor, GameObject.Find("Mission2").GetComponent<Image>().color);
 		Assert.Equal(Mission.normalColor, GameObject.Find("Mission1").GetComponent<Image>().color);
 		Assert.NotEqual(Mission.normalColor, Mission.selectedColor);
+		RectTransform arrow = SelectLevelMenu.instance.rectArrow;
+		Assert.Same(GameObject.Find("Mission2").transform, arrow.parent);
+		Assert.True(arrow.anchorMin.x <= arrow.anchorMax.x && arrow.anchorMin.y <= arrow.anchorMax.y); // not turned inside out
+		Assert.Equal(0.5f, (arrow.anchorMin.x + arrow.anchorMax.x) / 2); // centred on the entry
 		Assert.Contains("RandomName: Street Hunt", r);
 		Assert.DoesNotContain("Stage:", r);
 		Assert.Contains("Incomplete: NOT COMPLETED", r); // random: never completed

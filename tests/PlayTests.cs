@@ -39,6 +39,15 @@ public class PlayTests
 		Assert.StartsWith("Exit", c.chosenEscapePoint.name);
 		Assert.Equal(200f, PlayerDamage.instance.hitPoints); // player hit point level 2
 		Assert.Same(Stuffs.stu.levelSettings[1], GSet.settings); // difficulty 1
+
+		// a skin preset with both bag materials: a backpack or a hand bag, not both, so the backpack with its material
+		CSpawn cs = Get<CSpawn>("Citizen1");
+		cs.skinSetting.backpackMat = Stuffs.stu.backpack.GetComponent<MatSelect>().matList[1];
+		cs.skinSetting.RbagMat = Stuffs.stu.rbag.GetComponent<MatSelect>().matList[1];
+		cs.Active();
+		MatHuman m = cs.humanObject.GetComponent<MatHuman>();
+		Assert.Same(cs.skinSetting.backpackMat, m.backpack.GetComponent<MatSelect>().meshRen.sharedMaterial);
+		Assert.Null(m.rbag);
 	}
 
 	[Fact]
