@@ -11,9 +11,9 @@ public class AudioCheckBox : MonoBehaviour
 	{
 		// Any field other than the SFX key is treated as music.
 		if (field == MenuUI.kSFXVolume)
-			isTicked = MenuUI.sFXVolume > 0 ? true : false;
+			isTicked = MenuUI.sFXVolume > 0;
 		else
-			isTicked = MenuUI.musicVolume > 0 ? true : false;
+			isTicked = MenuUI.musicVolume > 0;
 		tick.SetActive(isTicked);
 	}
 
@@ -23,21 +23,21 @@ public class AudioCheckBox : MonoBehaviour
 		tick.SetActive(isTicked);
 
 		// Sound is either fully on (1) or muted (0); there is no partial volume here.
-		float num = isTicked ? 1 : 0;
+		float volume = isTicked ? 1 : 0;
 
 
 		if (field == MenuUI.kSFXVolume)
 		{
-			MenuUI.sFXVolume = num;
-			MenuUI.AdjustSFXVolume(num);
+			MenuUI.sFXVolume = volume;
+			MenuUI.AdjustSFXVolume(volume);
 		}
 		else
 		{
-			MenuUI.musicVolume = num;
+			MenuUI.musicVolume = volume;
 			
 			// Music playback needs the menu instance; the stored value still changes without it.
 			if(MenuUI.instance != null)
-				MenuUI.instance.AdjustMusicVoume(num);
+				MenuUI.instance.AdjustMusicVoume(volume);
 		}
 		MenuUI.UpdateAudioData();
 	}

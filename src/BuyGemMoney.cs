@@ -15,7 +15,7 @@ public class BuyGemMoney : MonoBehaviour
 
     public static string curItemPurchasedName = null;
 
-    public int curCos;
+    public int curCost;
 
 
     public void UpdateCost()
@@ -54,7 +54,7 @@ public class BuyGemMoney : MonoBehaviour
         {
             Debug.Log("not enough money/gem to buy");
             MenuUI.instance.dialog.SetActive(true);
-            Dialog.instance.SetActiveConfirm(2);
+            Dialog.instance.SetActiveConfirm((int)Dialog.DialogMenu.notEnough);
             return;
         }
         else
@@ -91,7 +91,7 @@ public class BuyGemMoney : MonoBehaviour
     }
     public void ButtonBuyGem(bool purchasedByGem)
     {
-        bool gunPerma = false;
+        bool cantUse = false;
         if (!GunInfo.upgradeMenuActive)
         {
             BuyMenu.curGunPurchaseName = Stuffs.stu.lstGunSettings[MenuUI.curSelectedGunIndex].gunSettings.gunName;
@@ -102,23 +102,23 @@ public class BuyGemMoney : MonoBehaviour
 
         curPurChasedByGem = purchasedByGem;
         if (curPurChasedByGem)
-            curCos = gemCost;
+            curCost = gemCost;
         else
-            curCos = moneyCost;
+            curCost = moneyCost;
 
         // The last buyer's pending handler is removed first, so one Yes confirms once.
         if (Dialog.instance.curInstance)
             Dialog.OnPurchased -= Dialog.instance.curInstance.SetOnConfirm;
         Dialog.OnPurchased += SetOnConfirm;
 
-        if (gunPerma)
-            MenuUI.instance.SetActiveConfirm(5);
+        if (cantUse)
+            MenuUI.instance.SetActiveConfirm((int)Dialog.DialogMenu.confirmCantUse);
         else
-            MenuUI.instance.SetActiveConfirm(0);
+            MenuUI.instance.SetActiveConfirm((int)Dialog.DialogMenu.confirm);
         
         // Kept so the next click can remove this instance's handler if it is still pending.
         Dialog.instance.curInstance = this;
-        Dialog.instance.SetPurchasedInfo(curCos, curPurChasedByGem, gunPerma);
+        Dialog.instance.SetPurchasedInfo(curCost, curPurChasedByGem, cantUse);
 
     }
 }

@@ -28,7 +28,7 @@ public class BuyMenu : UIBase {
         MenuUI.SetGunPurChasedIndex();
         SetBuyButton();
         MenuUI.instance.dialog.SetActive(true);
-        MenuUI.instance.SetActiveConfirm(1);
+        MenuUI.instance.SetActiveConfirm((int)Dialog.DialogMenu.equip);
     }
 
     public void ButtonEquipSelectedGun() {

@@ -35,12 +35,12 @@ public class Car : Vehicles
         }
     }
 
-    public override void SlowMotion(bool isKinematic)
+    public override void SlowMotion(bool isSlow)
     {
-        carAI.isOnslowMotion = isKinematic;
-        wp.isOnslowMotion = isKinematic;
+        carAI.isOnslowMotion = isSlow;
+        wp.isOnslowMotion = isSlow;
 
-        if(!isKinematic)
+        if(!isSlow)
         {
             // Once slow motion ends, the car stops listening, as HeliControl does.
             GameController.OnSlowMotion -= SlowMotion;

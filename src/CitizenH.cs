@@ -34,14 +34,14 @@ public class CitizenH : Citizen
 		// A separate head layer lets head raycasts pick out the hostage.
 		hit_Head.layer = LayerMask.NameToLayer("HeadHostage");
 		base.SetFirstAnim();
-		anim.SetFloat("actionSel",20f);
+		anim.SetFloat("actionSel",ActionAnim.HostageBeingHeld);
 	}
 
 	public void EnemyHoldMeDead(){
 		if(isDead) return;
 
         anim.SetTrigger("Action");
-		anim.SetFloat("actionSel",4f);
+		anim.SetFloat("actionSel",ActionAnim.HostageReleased);
 	}
 	
 	/// <summary>
@@ -51,9 +51,9 @@ public class CitizenH : Citizen
 		hitPoints = 0;
         isDead = true;
 		if(hosHolder.enemy){
-			EnemyH obj = hosHolder.enemy.GetComponent<EnemyH>();
-			if(obj){
-				obj.MyHostageDead();
+			EnemyH holder = hosHolder.enemy.GetComponent<EnemyH>();
+			if(holder){
+				holder.MyHostageDead();
 			}
 		}
 

@@ -153,7 +153,7 @@ public class MatHuman : MatSelect {
 			else if(!hspawn.hasNoAccesories) {
 				// Citizens with no special role get a backpack with probability bagAppearChance,
 				// e.g. 0.3 gives roughly three in ten.
-				var appear = Random.Range(0f, 1f) < LevelSettings.bagAppearChance ? true: false;
+				var appear = Random.Range(0f, 1f) < LevelSettings.bagAppearChance;
 				if(appear) {
 					hasBackpack = true;
 					hasRbag = false;
@@ -175,11 +175,11 @@ public class MatHuman : MatSelect {
 			SetMatOnHumanPrefab(hspawn, hc);
 	}
 	/// <summary>
-	/// Prefabs registered in dices get a material not already used by their preset skins; others
+	/// Prefabs registered in skinsByPrefab get a material not already used by their preset skins; others
 	/// get any random material.
 	/// </summary>
 	public void SetMatOnHumanPrefab(HSpawn hspawn, Human hc) {
-		if(GameController.gc.dices.ContainsKey(hspawn.humanprefab))
+		if(GameController.gc.skinsByPrefab.ContainsKey(hspawn.humanprefab))
 			SetTexture(hspawn.humanprefab, hc);
 		else 
 			SetRandomMat(hc);
@@ -190,8 +190,8 @@ public class MatHuman : MatSelect {
 	/// how it sits in the hand or on the back.
 	/// </summary>
 	public GameObject InstallSetParent(GameObject prefabObj, Transform parent, Vector3 localScale) {
-		GameObject newObj = Instantiate(prefabObj, parent.transform.position, Quaternion.identity) as GameObject;
-		newObj.transform.SetParent(parent.transform);
+		GameObject newObj = Instantiate(prefabObj, parent.position, Quaternion.identity);
+		newObj.transform.SetParent(parent);
 		newObj.transform.localScale = localScale;
 		newObj.transform.localEulerAngles = Vector3.zero;
 		return newObj;
@@ -261,7 +261,7 @@ public class MatHuman : MatSelect {
 		foreach(Material mat  in matList) {
 			listValidMat.Add(mat);
 		}
-		foreach(SkinSetting skin in GameController.gc.dices[humanprefab]) {
+		foreach(SkinSetting skin in GameController.gc.skinsByPrefab[humanprefab]) {
 			listValidMat.Remove(skin.humanMat);
 		}
 		base.SetTexture(listValidMat);
@@ -471,7 +471,7 @@ public class MatParts : MatHuman {
 		foreach(Material mat in listBodyParts[0].matLists) {
 			listValidMat.Add(mat);
 		}
-		foreach(SkinSetting skin in GameController.gc.dices[humanprefab]) {
+		foreach(SkinSetting skin in GameController.gc.skinsByPrefab[humanprefab]) {
 			listValidMat.Remove(skin.matLists[0]);
 		}
 		SetTexture(listValidMat);
@@ -485,11 +485,11 @@ public class MatParts : MatHuman {
 
 		StaticCheck.SetTextureList(meshParts.meshLists, curMat);
 
-		var body = meshParts.matLists.IndexOf(curMat);
-		if(body < 0) {
+		var index = meshParts.matLists.IndexOf(curMat);
+		if(index < 0) {
 			NoticeInvalidMat();
 		}
-		curListIndexMatSet.Add(body);
+		curListIndexMatSet.Add(index);
 
 		// With a single body part, nothing beyond the first material is picked.
 		if(listBodyParts.Count < 2) {

@@ -15,19 +15,19 @@ public class EcarParent : SpawnParent
     /// </summary>
     void Awake()
     {
-        GameObject objectSource = null;
+        GameObject vehicle = null;
         instance = this;
         if (isHeli)
         {
-            objectSource = Instantiate(Stuffs.stu.heliPrefabs[prefabNumber]);
+            vehicle = Instantiate(Stuffs.stu.heliPrefabs[prefabNumber]);
         }
         else
         {
-            objectSource = Instantiate(Stuffs.stu.carPrefabs[prefabNumber]);
+            vehicle = Instantiate(Stuffs.stu.carPrefabs[prefabNumber]);
         }
-        objectSource.transform.position = transform.position;
-        objectSource.transform.parent = transform;
-        objectSource.transform.localEulerAngles = Vector3.zero;
+        vehicle.transform.position = transform.position;
+        vehicle.transform.parent = transform;
+        vehicle.transform.localEulerAngles = Vector3.zero;
     }
 
     void OnDestroy()

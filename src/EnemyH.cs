@@ -50,7 +50,7 @@ public class EnemyH : EnemyC
 		if(beingGetHit||isDead) return;
 		
 		tempState = actionState;
-		actionState = 8;
+		actionState = Humanstate.hurt;
 		anim.SetFloat("hitRandom",1f);
 
 		SetSpeedOnAction();
@@ -66,15 +66,15 @@ public class EnemyH : EnemyC
 		yield return new WaitForSeconds(GSet.gs.hurtTime);
 		SetGetHitVar(false);
 
-		// After the hurt window the captor moves on to state 5.
-		actionState = 5;
+		// After the hurt window the captor moves on to Humanstate.look.
+		actionState = Humanstate.look;
 		SetSpeedOnAction();
 	}
 
 	public override void SetFirstAnim(){
-		dieAnimSelect = 0;
+		dieAnimSelect = (int)ActionAnim.flyingDead;
 		base.SetFirstAnim();
-		anim.SetFloat("actionSel",0f);
+		anim.SetFloat("actionSel",ActionAnim.EnemyHoldHostage);
 	}
 	
 	public override void SetStartState(){
@@ -92,17 +92,17 @@ public class EnemyH : EnemyC
 		// Marked before the shot so a re-entrant Dead call does not trigger EnemyHoldMeDead.
 		hostageDead = true;
 		RaycastHit hitInfo;
-		Human chos = hosHolder.hostage.GetComponent<Human>();
-		GameObject pivotHead = chos.pivotHead;
-		GameObject gameobj_Head = chos.hit_Head;
+		Human hostage = hosHolder.hostage.GetComponent<Human>();
+		GameObject pivotHead = hostage.pivotHead;
+		GameObject hostageHead = hostage.hit_Head;
 		Vector3 hitDir = pivotHead.transform.position - headGun.transform.position;
 
 		// The 10-unit ray only adds the head hit effect; the hostage dies either way.
 		if(Physics.Raycast(headGun.transform.position, hitDir, out hitInfo, 10f, Stuffs.stu.headMask.value)){
-			gameobj_Head.GetComponent<Hit_Human>().OnHit (hitInfo, -Vector3.up, chos);
+			hostageHead.GetComponent<Hit_Human>().OnHit (hitInfo, -Vector3.up, hostage);
 		}
 
-        chos.Dead(1);
+        hostage.Dead(1);
 	}
 
 	public void MyHostageDead(){
@@ -113,7 +113,7 @@ public class EnemyH : EnemyC
 		// While the hurt window is active the gun is kept and the state is left alone.
 		if(!beingGetHit){
 			DropGun();
-			actionState = 5;
+			actionState = Humanstate.look;
 			SetSpeedOnAction();
 		}
 	}
@@ -122,9 +122,9 @@ public class EnemyH : EnemyC
 		// If the captor dies first with a live, active hostage, the hostage plays its released
 		// animation.
 		if(hosHolder.hostage && !hostageDead && hosHolder.hostage.activeSelf) {
-			CitizenH obj = hosHolder.hostage.GetComponent<CitizenH>();
-			if(obj){
-				obj.EnemyHoldMeDead();
+			CitizenH citizenH = hosHolder.hostage.GetComponent<CitizenH>();
+			if(citizenH){
+				citizenH.EnemyHoldMeDead();
 			}
 		}
 

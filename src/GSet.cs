@@ -99,8 +99,8 @@ public class GSet : MonoBehaviour {
     public void ReadLevelFromSceneRef(){
         // With no current scene both stay 0, so the level-0 entries of the hit point tables are
         // used.
-        int tempEHit = 0;
-        int tempPlayerHit = 0;
+        int enemyHitPointLevel = 0;
+        int playerHitPointLevel = 0;
 
         playerHitPoint = 100;
         eHitPoint = 10;
@@ -111,13 +111,13 @@ public class GSet : MonoBehaviour {
             difficultyLvl = curSceneData.difficultyLvl;
             Debug.Log("Difficulty level  LOADED HHHH "+difficultyLvl);
 
-            tempEHit = curSceneData.eHitPointLevel;
-            tempPlayerHit = curSceneData.playerHitPointLevel;
+            enemyHitPointLevel = curSceneData.eHitPointLevel;
+            playerHitPointLevel = curSceneData.playerHitPointLevel;
             hasStunEffect = curSceneData.hasStunEffect;
         }
 
-        eHitPoint = LevelSettings.lstLevelEnemyHitPoints[tempEHit];
-        playerHitPoint = LevelSettings.lstLevelPlayerHitPoints[tempPlayerHit];
+        eHitPoint = LevelSettings.lstLevelEnemyHitPoints[enemyHitPointLevel];
+        playerHitPoint = LevelSettings.lstLevelPlayerHitPoints[playerHitPointLevel];
 
         // Runs after the hit points are set so the player and controller start from the new
         // values.

@@ -134,7 +134,7 @@ public class GameController : MonoBehaviour {
     public List<GameObject> lstRealTargetEnemySpawn;
     public List<GameObject> lstRealEnemySpawn;
 
-    public Dictionary<GameObject, List<SkinSetting>> dices = new Dictionary<GameObject, List<SkinSetting>>();
+    public Dictionary<GameObject, List<SkinSetting>> skinsByPrefab = new Dictionary<GameObject, List<SkinSetting>>();
     public Dictionary<GameObject, stopE> dicStopE = new Dictionary<GameObject, stopE>();
     public Dictionary<GameObject, int> dicStopPoints = new Dictionary<GameObject, int>();
 
@@ -257,7 +257,7 @@ public class GameController : MonoBehaviour {
 
     public static event ExplodeDelegate OnExplode;
 
-    public delegate void SlowMotionDelegate(bool isKinematic);
+    public delegate void SlowMotionDelegate(bool isSlow);
 
     public static event SlowMotionDelegate OnSlowMotion;
     public static event SlowMotionDelegate OnVerySlowHostageMotion;
@@ -456,12 +456,12 @@ public class GameController : MonoBehaviour {
                 // has a human material or at least one entry in its material list.
                 if (go) {
                     if (skin.humanMat || skin.matLists.Count > 0) {
-                        if (dices.ContainsKey(go)) {
-                            dices[go].Add(skin);
+                        if (skinsByPrefab.ContainsKey(go)) {
+                            skinsByPrefab[go].Add(skin);
                         } else {
                             List<SkinSetting> skl = new List<SkinSetting>();
                             skl.Add(skin);
-                            dices.Add(go, skl);
+                            skinsByPrefab.Add(go, skl);
                         }
                     }
                 }
@@ -524,8 +524,7 @@ public class GameController : MonoBehaviour {
     /// is destroyed.
     /// </summary>
     public void AMobileBombPlanted(Vector3 bombPos) {
-        var coroutine = ScheduleBombExplode(bombPos);
-        StartCoroutine(coroutine);
+        StartCoroutine(ScheduleBombExplode(bombPos));
     }
     /// <summary>
     /// Call this function after planting the bomb !
@@ -840,7 +839,7 @@ public class GameController : MonoBehaviour {
         }
 
         if (stag == "HumanBody") {
-            return 1 * gunDamage;
+            return BodyMultDamage * gunDamage;
         }
 
         if (stag == "ArmLeg") {
@@ -856,7 +855,7 @@ public class GameController : MonoBehaviour {
     /// kills cover every remaining target, the hits with the highest damage are sorted
     /// nearest-first, measured from the given point.
     /// </summary>
-    public void CheckTarget(RaycastHit[] humanHits, int Damage, Vector3 point) {
+    public void CheckTarget(RaycastHit[] humanHits, int gunDamage, Vector3 point) {
         Human eh = null;
 
         int count = humanHits.Length;
@@ -878,7 +877,7 @@ public class GameController : MonoBehaviour {
             eCheck = null;
             eh = currentHit.collider.gameObject.GetComponent<AS_BulletHiter>().SetDamManage() as Human;
             stag = currentHit.collider.tag;
-            damage = CheckTagDamage(stag, Damage);
+            damage = CheckTagDamage(stag, gunDamage);
             if (damage > maxDam) {
                 maxDam = damage;
             }
@@ -919,16 +918,16 @@ public class GameController : MonoBehaviour {
             lstCastHits = new List<casthitG>();
             for (int i = 0; i < humanHits.Length; i++) {
                 eh = null;
-                RaycastHit shit = humanHits[i];
-                Collider copColl = shit.collider;
-                eh = copColl.gameObject.GetComponent<AS_BulletHiter>().SetDamManage() as Human;
-                stag = copColl.tag;
-                damage = CheckTagDamage(stag, Damage);
+                RaycastHit hit = humanHits[i];
+                Collider hitCollider = hit.collider;
+                eh = hitCollider.gameObject.GetComponent<AS_BulletHiter>().SetDamManage() as Human;
+                stag = hitCollider.tag;
+                damage = CheckTagDamage(stag, gunDamage);
                 // Keeps every hit that ties the highest damage of the shot.
                 if (damage >= maxDam) {
                     casthitG ch = new casthitG();
-                    ch.distance = Vector3.Distance(point, shit.point);
-                    ch.hit = shit;
+                    ch.distance = Vector3.Distance(point, hit.point);
+                    ch.hit = hit;
                     lstCastHits.Add(ch);
                 }
             }
@@ -940,11 +939,11 @@ public class GameController : MonoBehaviour {
     }
 
     public void AddHitObjectAudio(Vector3 point) {
-        GameObject okObject = new GameObject("SoundHit");
-        okObject.AddComponent<AS_SoundOnHit>();
+        GameObject template = new GameObject("SoundHit");
+        template.AddComponent<AS_SoundOnHit>();
         // Clones the template object, which is then destroyed.
-        GameObject actualObject = Instantiate(okObject, point, Quaternion.identity) as GameObject;
-        Object.Destroy(okObject);
+        GameObject actualObject = Instantiate(template, point, Quaternion.identity);
+        Object.Destroy(template);
         actualObject.GetComponent<AS_SoundOnHit>().Sounds = Stuffs.stu.ObjectSounds;
         Object.Destroy(actualObject, 3);
     }

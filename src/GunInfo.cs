@@ -98,7 +98,7 @@ public class GunInfo : UIBase {
     /// Returns the first field in upgrade order that is not maxed. If all are maxed it falls back
     /// to reload.
     /// </summary>
-    public static string SetFieldToUpgrade(int gunIndexToUpdate) {
+    public static string GetFieldToUpgrade(int gunIndexToUpdate) {
         foreach (var field in lstGunFieldStrUpgradeOrder) {
             if (!CheckFieldMax(field, gunIndexToUpdate)) {
                 return field;
@@ -116,9 +116,9 @@ public class GunInfo : UIBase {
         int nowlevel = 0, maxLevel;
         GunStatistics gs = Stuffs.stu.lstGunSettings[gunIndexToUpdate].gunSettings;
         PlayerGunLevel gunlevel = MenuUI.lstPlayerGunLvl[gunIndexToUpdate];
-        NewGunData ngd = gs.lstNewGunLevel[0];
+        NewGunData baseLevelData = gs.lstNewGunLevel[0];
         nowlevel = GetGunLevelFromField(field, gunlevel); //fetch player level
-        maxLevel = GetGunFieldFromString(field, ngd).maxLevel;
+        maxLevel = GetGunFieldFromString(field, baseLevelData).maxLevel;
         if (nowlevel < maxLevel)
             return false;
         else
@@ -129,10 +129,10 @@ public class GunInfo : UIBase {
         int nowlevel = 0, maxLevel;
         GunStatistics gs = Stuffs.stu.lstGunSettings[gunIndexToUpdate].gunSettings;
         PlayerGunLevel gunlevel = MenuUI.lstPlayerGunLvl[gunIndexToUpdate];
-        NewGunData ngd = gs.lstNewGunLevel[0];
+        NewGunData baseLevelData = gs.lstNewGunLevel[0];
         foreach (var field in lstGunFieldStr) {
             nowlevel = GetGunLevelFromField(field, gunlevel); //fetch player level
-            maxLevel = GetGunFieldFromString(field, ngd).maxLevel;
+            maxLevel = GetGunFieldFromString(field, baseLevelData).maxLevel;
             if (nowlevel < maxLevel)
                 return false;
         }
@@ -144,9 +144,9 @@ public class GunInfo : UIBase {
     public static void UpdateInfoGun(int gunIndexToUpdate,bool gunPlayerUsing) {
 
         GunStatistics gs = Stuffs.stu.lstGunSettings[gunIndexToUpdate].gunSettings;
-        List<NewGunData> lstnget = gs.lstNewGunLevel;
-        NewGunData ngetmax = lstnget[lstnget.Count - 1];
-        NewGunData ngetmin = lstnget[0];
+        List<NewGunData> levelData = gs.lstNewGunLevel;
+        NewGunData maxLevelData = levelData[levelData.Count - 1];
+        NewGunData minLevelData = levelData[0];
         PlayerGunLevel gunlevel = MenuUI.lstPlayerGunLvl[gunIndexToUpdate];
         int level = 0;
         foreach (var e in lstElementValue) {
@@ -156,7 +156,7 @@ public class GunInfo : UIBase {
             GunField gf = lstElementValue[dicElementOrder[field]].gunField;
             gf.curLevel = level = GetGunLevelFromField(field, gunlevel); //fetch player level
             // The player level indexes lstNewGunLevel directly, so it must be less than Count.
-            GeneralUpgrades gu = GetGunFieldFromString(field, lstnget[level]);
+            GeneralUpgrades gu = GetGunFieldFromString(field, levelData[level]);
             gf.cur = gu.displayValue;
             if (gunPlayerUsing) {
                 MenuUI.SetPlayerGunData(field, gu.value, gu.displayValue);
@@ -164,21 +164,21 @@ public class GunInfo : UIBase {
                     MenuUI.alreadyDisplayHint = true;
                 }
             }
-            gf.max = GetGunFieldFromString(field, ngetmax).displayValue;
-            gf.min = GetGunFieldFromString(field, ngetmin).displayValue;
+            gf.max = GetGunFieldFromString(field, maxLevelData).displayValue;
+            gf.min = GetGunFieldFromString(field, minLevelData).displayValue;
             bool inverseField;
-            bool inverseAndMaxout;
+            bool maxedOut;
             inverseField = gf.inverseField = gu.inverse;
             // Inverse stats improve as they go down, so reaching the last level's value means
             // maxed from either side.
             if (inverseField) {
-                inverseAndMaxout = gf.MaxOut = gf.cur <= gf.max;
+                maxedOut = gf.MaxOut = gf.cur <= gf.max;
             } else {
-                inverseAndMaxout = gf.MaxOut = gf.cur >= gf.max;
+                maxedOut = gf.MaxOut = gf.cur >= gf.max;
             }
             // Next level data is read only when not maxed, which keeps level+1 inside the list.
-            if (!inverseAndMaxout) {
-                GeneralUpgrades guNext = GetGunFieldFromString(field, lstnget[level+1]);
+            if (!maxedOut) {
+                GeneralUpgrades guNext = GetGunFieldFromString(field, levelData[level+1]);
                 gf.next = guNext.displayValue;
                 gf.nextMoney = guNext.moneygem.moneyCost;
                 gf.nextGem = guNext.moneygem.gemCost;
@@ -249,7 +249,7 @@ public class GunInfo : UIBase {
         string field;
         float cur, next, max, min;
         bool isIndexField;
-        bool SetCurrent = false;
+        bool selectedFieldMaxed = false;
         foreach (var e in lstElementValue) {
             field = e.field;
             if (curField == field)
@@ -275,7 +275,7 @@ public class GunInfo : UIBase {
                 next = 0f;
                 if (isIndexField && upgradeMenuActive) {
                     UpgradeMenu.instance.SetMaxOut(true);
-                    SetCurrent = true;
+                    selectedFieldMaxed = true;
                 }
             }
             max = e.gunField.max;
@@ -303,7 +303,7 @@ public class GunInfo : UIBase {
         }
         // The buy panel is hidden when the selected field is maxed.
         if (upgradeMenuActive) {
-            if (!SetCurrent) {
+            if (!selectedFieldMaxed) {
                 UpgradeMenu.instance.buyGemMoney.gameObject.SetActive(true);
                 UpgradeMenu.instance.SetTutUpgarde(MenuUI.tut_Upgrade);
                 UpgradeMenu.instance.buyGemMoney.Activate();

@@ -96,20 +96,20 @@ public class Helicopter : MonoBehaviour
 	}
 
 	public void Rotate(){
-		float tempLocRot = transform.localEulerAngles.z;
+		float zAngle = transform.localEulerAngles.z;
 		// Maps the z angle from 0..360 to -180..180 so it compares with randomAngle in the -27..27
 		// range.
-		if(tempLocRot>180f) tempLocRot-=360f;
+		if(zAngle>180f) zAngle-=360f;
 
 		// Within minDistanceAngle the angle snaps to the target, because Lerp alone would only
 		// approach it.
-		if(Mathf.Abs(randomAngle-tempLocRot) < minDistanceAngle){
+		if(Mathf.Abs(randomAngle-zAngle) < minDistanceAngle){
 			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x,transform.localEulerAngles.y,randomAngle);
 			rotateNow = false;
 			// The flag stops a second wait coroutine from starting while one is pending.
 			if(!waitingForRotate) StartCoroutine("WaitForRotate");
 		}else{
-			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x,transform.localEulerAngles.y,Mathf.Lerp(tempLocRot, randomAngle, Time.deltaTime*randomRotateTime) );
+			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x,transform.localEulerAngles.y,Mathf.Lerp(zAngle, randomAngle, Time.deltaTime*randomRotateTime) );
 		}
 	}
 

@@ -48,10 +48,10 @@ public class Hit_Human : AS_BulletHiter
         }
 
         // Blood Decal
-        var decay = Instantiate(Stuffs.stu.DecayFX, hit.point, Quaternion.identity);
+        var decal = Instantiate(Stuffs.stu.DecayFX, hit.point, Quaternion.identity);
         // Subtracting 0.2 up tilts the decal slightly downward along the shot.
-        decay.transform.forward = direction - Vector3.up * 0.2f;
-        Destroy(decay, LevelSettings.DecayDuration);
+        decal.transform.forward = direction - Vector3.up * 0.2f;
+        Destroy(decal, LevelSettings.DecayDuration);
 
         // Blood Splash
         var particle = Instantiate(Stuffs.stu.ParticleHit, hit.point, hit.transform.rotation);
@@ -77,11 +77,11 @@ public class Hit_Human : AS_BulletHiter
     {
         Dictionary<string, List<GameObject>> fxDict = damageManage.fxDict;
 
-        string gName = gameObject.name;
+        string partName = gameObject.name;
 
-        if (fxDict.ContainsKey(gName))
+        if (fxDict.ContainsKey(partName))
         {
-            fxDict[gName].Add(hitparticle);
+            fxDict[partName].Add(hitparticle);
         }
         else
         {
@@ -89,7 +89,7 @@ public class Hit_Human : AS_BulletHiter
 
             List<GameObject> fxs = new List<GameObject>();
             fxs.Add(hitparticle);
-            fxDict.Add(gName, fxs);
+            fxDict.Add(partName, fxs);
         }
     }
 
@@ -103,7 +103,7 @@ public class Hit_Human : AS_BulletHiter
             return;
         }
 
-        GameObject pivotO = pivotObject ? pivotObject : gameObject;
+        GameObject pivot = pivotObject ? pivotObject : gameObject;
 
         damageManage = RootObject.GetComponent<Human>();
 
@@ -113,9 +113,9 @@ public class Hit_Human : AS_BulletHiter
 
         if (Stuffs.stu.DecayFX)
         {// Blood Decal
-            var decay = Instantiate(Stuffs.stu.DecayFX, hit.point, Quaternion.identity);
-            decay.transform.forward = bullet.initialDirection.normalized - Vector3.up * 0.2f;
-            Destroy(decay, LevelSettings.DecayDuration);
+            var decal = Instantiate(Stuffs.stu.DecayFX, hit.point, Quaternion.identity);
+            decal.transform.forward = bullet.initialDirection.normalized - Vector3.up * 0.2f;
+            Destroy(decal, LevelSettings.DecayDuration);
         }
 
         // Blood Splash
@@ -148,7 +148,7 @@ public class Hit_Human : AS_BulletHiter
             Debug.Log("oNHITTTTTTTTTTTTTTTTTTTT");
             // Example: 20 bullet damage on a part with multiplier 1.5 gives 30.
             var dmg = bullet.Damage * DamageMult;
-            damageManage.ApplyDamage(dmg, bullet.transform.forward * bullet.HitForce, pivotO, distance, Suffix, bullet);
+            damageManage.ApplyDamage(dmg, bullet.transform.forward * bullet.HitForce, pivot, distance, Suffix, bullet);
         }
 
     }

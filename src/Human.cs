@@ -264,8 +264,7 @@ public abstract class Human : DamManage
     }
     public Vector3 SetRandomDestination(Vector3 targetPosition)
     {
-        Vector3 rp = RandomNavSphere(targetPosition, outerRadius, -1, innerRadius, outerRadius);
-        return rp;
+        return RandomNavSphere(targetPosition, outerRadius, -1, innerRadius, outerRadius);
     }
     #endregion
     #region ReSet
@@ -332,7 +331,7 @@ public abstract class Human : DamManage
     public void SetMuzzle()
     {
         alreadySetMuzzle = true;
-        muzzle = (GameObject)Instantiate(Stuffs.stu.muzzleFlash, this.headGun.transform.position, this.headGun.transform.rotation);
+        muzzle = Instantiate(Stuffs.stu.muzzleFlash, this.headGun.transform.position, this.headGun.transform.rotation);
         muzzle.transform.SetParent(this.headGun.transform);
         if(this.hasLaser) {
             matHuman.gunObject.GetComponent<EWeaponLaser > ().InstallLaser();
@@ -502,8 +501,8 @@ public abstract class Human : DamManage
 		Transform lookTransform=matHuman.lookAt.transform;
 		Vector3 lookDir=(pos-this.transform.position).normalized;
 		float lookAngle=UnityEngine.Random.Range(angleMin,angleMax);
-		Vector3 v3=SetVectorFromAngle(lookDir, 0, lookAngle, 0);
-		matHuman.lookAt.transform.LookAt(transform.position + v3);
+		Vector3 lookDirection=SetVectorFromAngle(lookDir, 0, lookAngle, 0);
+		matHuman.lookAt.transform.LookAt(transform.position + lookDirection);
 		transform.eulerAngles = new Vector3(transform.eulerAngles.x, matHuman.lookAt.transform.eulerAngles.y, transform.eulerAngles.z);
 	}
 
@@ -527,10 +526,10 @@ public abstract class Human : DamManage
 			if(isSniper){
 				// The int overload of Random.Range excludes the max, so snipers get idle variants
 				// 0 or 1 and others get 0 to 3.
-				this.anim.SetFloat("IdleRandom", UnityEngine.Random.Range((int)0,(int)2));
+				this.anim.SetFloat("IdleRandom", UnityEngine.Random.Range(0,2));
 			}
 			else{
-				this.anim.SetFloat("IdleRandom", UnityEngine.Random.Range((int)0,(int)4));
+				this.anim.SetFloat("IdleRandom", UnityEngine.Random.Range(0,4));
 			}
 			anim.SetTrigger("Idle");
 			canSwitchState = true;
@@ -696,8 +695,8 @@ public abstract class Human : DamManage
             }
             else
             {
-                Vector3 v3rr = transform.InverseTransformVector(agent.desiredVelocity);
-                float angle = Mathf.Atan2(v3rr.x, v3rr.z) * Mathf.Rad2Deg;
+                Vector3 localVelocity = transform.InverseTransformVector(agent.desiredVelocity);
+                float angle = Mathf.Atan2(localVelocity.x, localVelocity.z) * Mathf.Rad2Deg;
                 // Turns the smoothed heading toward the steering angle at no more than 80 degrees
                 // per second.
                 _smoothAngle = Mathf.MoveTowardsAngle(_smoothAngle, angle, (80 * Time.deltaTime));
@@ -758,8 +757,8 @@ public abstract class Human : DamManage
 	public bool CanSeePlayer (Vector3 myEyePos, Human human)
 	{
 		Vector3 targetPosition = FPSCam.instance.transform.position;
-		RaycastHit hit2;
-		if (Physics.Raycast (myEyePos, targetPosition - myEyePos, out hit2, 400, Stuffs.stu.enemyToPlayer.value) && hit2.collider.tag == "Player") {
+		RaycastHit hit;
+		if (Physics.Raycast (myEyePos, targetPosition - myEyePos, out hit, 400, Stuffs.stu.enemyToPlayer.value) && hit.collider.tag == "Player") {
 				return true;
 		} else {
 				Debug.Log ("CANNOT SEE PLAYER" + human.gameObject);
@@ -1019,7 +1018,7 @@ public abstract class Human : DamManage
 		if (deadCorpse && ! isOnVehicle && !notSetCorpse) {
 			GameController.OnSlowMotion -= SlowAnimation; //for test
 			GameController.OnVerySlowHostageMotion -= VerySlowHostageMotion; //for test
-			deadReplace = (GameObject)Instantiate (deadCorpse, transform.position, transform.rotation);
+			deadReplace = Instantiate (deadCorpse, transform.position, transform.rotation);
 			deadReplace.transform.parent = transform.parent;
 			deadReplace.GetComponent<MatHuman>().SetTexture(GetComponent<MatHuman> ().curListIndexMatSet);
 			CopyAccessories(transform, deadReplace);
@@ -1033,7 +1032,7 @@ public abstract class Human : DamManage
 			if (myVehicles) {
 				myVehicles.RemoveCircuit ();
 			}
-			this.anim.SetFloat ("DieSelect", (float)dieAnimSelect);
+			this.anim.SetFloat ("DieSelect", dieAnimSelect);
 			anim.speed = 1;
 			this.anim.SetTrigger ("Die");
 			Destroy (this.gameObject,Human.NoRagdollDestroyTime);
@@ -1067,10 +1066,10 @@ public abstract class Human : DamManage
 			// collider. The non-certain path counts only when the first collider hit belongs to
 			// this human.
 			RaycastHit[] hit_multiInfo = Physics.RaycastAll (origin, rayDir, Range, LayerMaskValue);
-			foreach(RaycastHit pi in hit_multiInfo){
-				Hit_Human hit_h=pi .collider.gameObject.GetComponent<Hit_Human> ();
+			foreach(RaycastHit hitInfo in hit_multiInfo){
+				Hit_Human hit_h=hitInfo .collider.gameObject.GetComponent<Hit_Human> ();
 				if(hit_h && hit_h.RootObject==this.gameObject){
-					this.hit_Head.GetComponent<Hit_Human> ().OnHit (pi, -Vector3.up, this);
+					this.hit_Head.GetComponent<Hit_Human> ().OnHit (hitInfo, -Vector3.up, this);
 					Dead(1);
 
 					return;
@@ -1095,24 +1094,24 @@ public abstract class Human : DamManage
 		if(enemyH.isDead||this.isDead){
 			return;
 		}
-		Vector3 targetPosition=Vector3.zero;
-		Vector3 gunTargetPostion=Vector3.zero;
-		Vector3 otherEnemyPos=this.transform.position;
+		Vector3 enemyPosition=Vector3.zero;
+		Vector3 enemyGunPosition=Vector3.zero;
+		Vector3 myPosition=this.transform.position;
 		if (enemyH.headGun) {
-			gunTargetPostion = enemyH.headGun.transform.position;
+			enemyGunPosition = enemyH.headGun.transform.position;
 		}
 		if(enemyH.gameObject){
-			targetPosition=enemyH.transform.position;
+			enemyPosition=enemyH.transform.position;
 		}
 		if(sureDead){
-			GetHeadShotPos(sureDead, gunTargetPostion,pivotHead.transform.position-gunTargetPostion,300,Stuffs.stu.humanMask.value);
+			GetHeadShotPos(sureDead, enemyGunPosition,pivotHead.transform.position-enemyGunPosition,300,Stuffs.stu.humanMask.value);
 		}
 		else
 		{
 			// A positive dot means this human stands in front of enemyH, along its forward
 			// direction. Only then is a non-certain headshot ray cast.
-			if (Vector3.Dot ((otherEnemyPos - targetPosition).normalized, enemyH.transform.forward) > 0) {
-				GetHeadShotPos (sureDead, gunTargetPostion,pivotHead.transform.position-gunTargetPostion,300, Stuffs.stu.collidMask.value);
+			if (Vector3.Dot ((myPosition - enemyPosition).normalized, enemyH.transform.forward) > 0) {
+				GetHeadShotPos (sureDead, enemyGunPosition,pivotHead.transform.position-enemyGunPosition,300, Stuffs.stu.collidMask.value);
 			}
 		}
     }
@@ -1156,17 +1155,17 @@ public abstract class Human : DamManage
     public void CopyTransformsRecurse(Transform src, GameObject dst)
     {
         dst.transform.rotation = src.rotation;
-        string namee = dst.name;
-        if (fxDict.ContainsKey(namee))
+        string boneName = dst.name;
+        if (fxDict.ContainsKey(boneName))
         {
-            foreach (GameObject iii in fxDict[namee])
+            foreach (GameObject fx in fxDict[boneName])
             {
-                if (iii)
+                if (fx)
                 {
-                    iii.transform.parent = dst.transform;
+                    fx.transform.parent = dst.transform;
                 }
             }
-            fxDict.Remove(namee);
+            fxDict.Remove(boneName);
         }
         foreach (Transform child in dst.transform)
         {
@@ -1231,39 +1230,38 @@ public abstract class Human : DamManage
 	/// </summary>
 	public void CopyAccessories(Transform src, GameObject dst)
 	{
-		MatHuman matSrc = dst.GetComponent<MatHuman> ();
-		bool hasAccessory = (accessories.Count > 0) ? true : false;
+		MatHuman matDst = dst.GetComponent<MatHuman> ();
+		bool hasAccessory = (accessories.Count > 0);
 		if (!hasAccessory) {
 			return;
 		}
 		Debug.Log ("Has accessories");
 		for (int i = 0; i < accessories.Count; i++) {
-			string aksHandle = string.Empty;
-			GameObject thisaksObject = accessories[i];
-			aksHandle = thisaksObject.GetComponent<Accessories> ().handle;
+			GameObject accessory = accessories[i];
+			string aksHandle = accessory.GetComponent<Accessories> ().handle;
 			Transform accessoryHandlePos=null;
 			if (aksHandle == "HandleBack") {
-				accessoryHandlePos = matSrc.grabBack.transform;
+				accessoryHandlePos = matDst.grabBack.transform;
 			} else if (aksHandle == "HandleRHand") {
-				accessoryHandlePos = matSrc.grabRhand.transform;
+				accessoryHandlePos = matDst.grabRhand.transform;
 			} else if (aksHandle == "rifle") {
-				accessoryHandlePos = matSrc.grabGun.transform;
+				accessoryHandlePos = matDst.grabGun.transform;
 			} else if (aksHandle == "pistol") {
-				accessoryHandlePos = matSrc.grabPistolHos.transform;
+				accessoryHandlePos = matDst.grabPistolHos.transform;
 			} else if (aksHandle == "Npistol") {
-				accessoryHandlePos = matSrc.grabNpistol.transform;
+				accessoryHandlePos = matDst.grabNpistol.transform;
 			} else if (aksHandle == "mobile") {
-				accessoryHandlePos = matSrc.grabMobile.transform;
+				accessoryHandlePos = matDst.grabMobile.transform;
 			} else {
 				continue;
 			}
-			Vector3 v3pos = thisaksObject.transform.localPosition;
-			Quaternion heading = thisaksObject.transform.localRotation;
-			Vector3 v3scale = thisaksObject.transform.localScale;
-			thisaksObject.transform.parent = accessoryHandlePos;
-			thisaksObject.transform.localPosition = v3pos;
-			thisaksObject.transform.localRotation = heading;
-			thisaksObject.transform.localScale = v3scale;
+			Vector3 v3pos = accessory.transform.localPosition;
+			Quaternion heading = accessory.transform.localRotation;
+			Vector3 v3scale = accessory.transform.localScale;
+			accessory.transform.parent = accessoryHandlePos;
+			accessory.transform.localPosition = v3pos;
+			accessory.transform.localRotation = heading;
+			accessory.transform.localScale = v3scale;
 		}
 	#endregion
 	}

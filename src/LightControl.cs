@@ -15,7 +15,7 @@ public class LightControl : MonoBehaviour {
 
     public List<Color> lstColor = new List<Color>();
     private int curIndex = 0;
-    private int totalNumberIndex = 0;
+    private int colorCount = 0;
 
     void Awake()
     {
@@ -26,7 +26,7 @@ public class LightControl : MonoBehaviour {
             ColorUtility.TryParseHtmlString(color, out newColor);
             lstColor.Add(newColor);
         }
-        totalNumberIndex = lstStrColor.Count;
+        colorCount = lstStrColor.Count;
     }
 
     // Use this for initialization
@@ -39,7 +39,7 @@ public class LightControl : MonoBehaviour {
         // Increments before applying, so the first colour shown is index 1. Index 0 only comes
         // round after a wrap.
         curIndex++;
-        if (curIndex >= totalNumberIndex)
+        if (curIndex >= colorCount)
         {
             curIndex = 0;
         }

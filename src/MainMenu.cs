@@ -78,7 +78,7 @@ public class MainMenu : UIBase
             }
 
             MenuUI.instance.dialog.SetActive(true);
-            Dialog.instance.SetActiveConfirm(8);
+            Dialog.instance.SetActiveConfirm((int)Dialog.DialogMenu.quitGame);
         }
     }
 

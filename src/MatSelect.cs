@@ -65,8 +65,8 @@ public class MatSelect : Accessories {
         if (listValidMat.Count > 0)
         {
 
-            int rd = UnityEngine.Random.Range(0, listValidMat.Count);
-            curMat = listValidMat[rd];
+            int randomIndex = UnityEngine.Random.Range(0, listValidMat.Count);
+            curMat = listValidMat[randomIndex];
             var index  = matList.IndexOf(curMat);
             if(index < 0) {
                 NoticeInvalidMat();

@@ -40,7 +40,7 @@ public class Mpanel : UIBase
     {
         // Rebuilt on every Awake, so rows from an earlier instance do not remain. Two rows with
         // the same field make Add throw.
-        dcRequireElement = new Dictionary<string, RequiredStatus>(); ;
+        dcRequireElement = new Dictionary<string, RequiredStatus>();
         instance = this;
 
         foreach (RequiredStatus rs in lstRequireElement)
@@ -62,17 +62,17 @@ public class Mpanel : UIBase
     /// </summary>
     public void SetOnRequire(float cur, float require, string field)
     {
-        int stt = 1;
+        int status = 1;
         dcRequireElement[field].gameObject.SetActive(require > 0); //cái nào 0 thì ẩn đi
         if (cur >= require)
         {
-            stt = RequiredStatus.Status.ok;
+            status = RequiredStatus.Status.ok;
         }
         else
         {
-            stt = RequiredStatus.Status.notOK;
+            status = RequiredStatus.Status.notOK;
         }
-        dcRequireElement[field].ActivateElement(stt, require);
+        dcRequireElement[field].ActivateElement(status, require);
 
     }
 
@@ -82,23 +82,23 @@ public class Mpanel : UIBase
         // RequiredStatus.ActivateElement sets this back to false.
         requireStatusOK = true;
         int stageNowNumber;
-        int stageTotalNuber;
+        int stageTotalNumber;
 
         float reqValue = 0;
         float realValue = 0;
         float rawValue = 0;
 
         MissionSet curMission = MenuUI.instance.curMission;
-        stageTotalNuber = curMission.lstScenesInMission.Count;
+        stageTotalNumber = curMission.lstScenesInMission.Count;
         MissionData curMissionData = curMission.missionData;
         SceneData curSceneData = MenuUI.curScene.sceneData;
 
         // Damage and range multiply the factor by the raw value, e.g. factor 2 and raw 10 give 20.
         // Stability and zoom divide the factor by it, so a larger raw value lowers the number,
         // e.g. 100 / 4 = 25. A raw value of 0 means no requirement and avoids dividing by zero.
-        foreach (RequiredStatus trt in lstRequireElement)
+        foreach (RequiredStatus row in lstRequireElement)
         {
-            if (trt.field == MenuUI.fDamage) {
+            if (row.field == MenuUI.fDamage) {
                 rawValue = curSceneData.damageRequired;
                 if (rawValue == 0) {
                     reqValue = 0;
@@ -108,7 +108,7 @@ public class Mpanel : UIBase
                 }
                 realValue = MenuUI.curGunData.damageU.displayValue;
             }
-            else if (trt.field == MenuUI.fRange) {
+            else if (row.field == MenuUI.fRange) {
                 rawValue = curSceneData.rangeRequired;
                 if (rawValue == 0) {
                     reqValue = 0;
@@ -118,7 +118,7 @@ public class Mpanel : UIBase
                 }
                 realValue = MenuUI.curGunData.rangeU.displayValue;
             }
-            else if (trt.field == MenuUI.fStability) {
+            else if (row.field == MenuUI.fStability) {
                 rawValue = curSceneData.stabilityRequired;
                 if (rawValue == 0) {
                     reqValue = 0;
@@ -128,7 +128,7 @@ public class Mpanel : UIBase
                 }
                 realValue = MenuUI.curGunData.stabilityU.displayValue;
             }
-            else if (trt.field == MenuUI.fZoom) {
+            else if (row.field == MenuUI.fZoom) {
                 rawValue = curSceneData.zoomRequired;
                 if (rawValue == 0) {
                     reqValue = 0;
@@ -141,7 +141,7 @@ public class Mpanel : UIBase
             }
             // If field matches none of the four names, this row gets the values left over from the
             // previous row.
-            SetOnRequire(realValue, reqValue, trt.field);
+            SetOnRequire(realValue, reqValue, row.field);
            
         }
 
@@ -149,8 +149,7 @@ public class Mpanel : UIBase
         {
             ActivateRandomMission(true);
 
-            string missionName = MenuUI.instance.curMission.missionData.name;
-            txtRandomTitle.text = missionName;
+            txtRandomTitle.text = MenuUI.instance.curMission.missionData.name;
 
             // Random missions always show as not completed.
             SetCompleted(false);
@@ -162,7 +161,7 @@ public class Mpanel : UIBase
             stageNowNumber = MenuUI.curSceneIndex;
 
             // curSceneIndex counts from zero, so index 0 of 3 scenes shows "1/3".
-            stageNumber.text = (stageNowNumber + 1) + "/" + stageTotalNuber;
+            stageNumber.text = (stageNowNumber + 1) + "/" + stageTotalNumber;
 
             SetCompleted(MenuUI.curSceneIsCompleted);
         }

@@ -28,15 +28,15 @@ public class PGun : MonoBehaviour
 
     public void SetAtStart()
     {
-        NewGunData g = MenuUI.curGunData;
-        if (g != null)
+        NewGunData gunData = MenuUI.curGunData;
+        if (gunData != null)
         {
-            gunDamage = (int)g.damageU.value;
-            range = g.rangeU.value;
-            StunFactor = g.stabilityU.value;
-            maxZoom = g.zoomU.value;
-            ClipSize = (int)g.magazineU.value;
-            reloadTime = g.reloadU.value;
+            gunDamage = (int)gunData.damageU.value;
+            range = gunData.rangeU.value;
+            StunFactor = gunData.stabilityU.value;
+            maxZoom = gunData.zoomU.value;
+            ClipSize = (int)gunData.magazineU.value;
+            reloadTime = gunData.reloadU.value;
         }
         Clip = ClipSize;
         gameEnd = isReloading = false;

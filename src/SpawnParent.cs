@@ -15,7 +15,7 @@ public abstract class SpawnParent : MonoBehaviour
     /// </summary>
     public virtual void Active()
     {
-        List<SpawnParent> lst = new List<SpawnParent>();
+        List<SpawnParent> laterGroups = new List<SpawnParent>();
         foreach (Transform child in transform)
         {
             if (!child.gameObject.activeInHierarchy)
@@ -26,12 +26,12 @@ public abstract class SpawnParent : MonoBehaviour
                 if (spawnParent is EStopParent)
                     spawnParent.Active();
                 else
-                    lst.Add(spawnParent);
+                    laterGroups.Add(spawnParent);
             }
         }
-        foreach(SpawnParent spawnP in lst)
+        foreach(SpawnParent group in laterGroups)
         {
-            spawnP.Active();
+            group.Active();
         }
     }
 }

@@ -77,22 +77,22 @@ public class StaticCheck : MonoBehaviour
     }
 
     /// <summary>
-    /// cloneList is the same list as lst, so the picked items are removed from the caller's list.
+    /// source is the same list as lst, so the picked items are removed from the caller's list.
     /// numberSelected must not exceed lst.Count.
     /// </summary>
     public static List<T> SelNInList<T>(int numberSelected, List<T> lst)
     {
-        List<T> newClone = new List<T>();
-        List<T> cloneList = lst;
+        List<T> picked = new List<T>();
+        List<T> source = lst;
 
         for (int i = 0; i < numberSelected; i++)
         {
-            T item = cloneList[UnityEngine.Random.Range(0, lst.Count)];
-            newClone.Add(item);
-            cloneList.Remove(item);
+            T item = source[UnityEngine.Random.Range(0, lst.Count)];
+            picked.Add(item);
+            source.Remove(item);
         }
 
-        return newClone;
+        return picked;
     }
 
     /// <summary>

@@ -99,13 +99,13 @@ public class TestField : MonoBehaviour
         {
             ConvertValueFromSlider(stunObj);
             // Any positive stun value turns the effect on; exactly 0 turns it off.
-            GSet.gs.hasStunEffect = value > 0 ? true : false;
+            GSet.gs.hasStunEffect = value > 0;
             PGun.instance.SetStunBySliderValue(value);
         }
         else if (field == zoomStr)
         {
             ConvertValueFromSlider(zoomObj);
-            PGun.instance.maxZoom = (value);
+            PGun.instance.maxZoom = value;
         }
         else if (field == damageStr)
         {
@@ -116,7 +116,7 @@ public class TestField : MonoBehaviour
         else if (field == reloadStr)
         {
             ConvertValueFromSlider(reloadObj);
-            PGun.instance.reloadTime = (value);
+            PGun.instance.reloadTime = value;
         }
         else if (field == magazineStr)
         {

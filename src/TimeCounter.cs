@@ -32,7 +32,7 @@ public class TimeCounter : MonoBehaviour {
     public void StartCountTime(float Timeduration) {
         timeStartCount = Time.time;
         duration = Timeduration;
-        timeRemaining = (int)(duration);
+        timeRemaining = (int)duration;
         timeEnabled = true;
         CancelInvoke("CountTime");
         InvokeRepeating("CountTime",0.1f,1);

@@ -36,7 +36,7 @@ public class TutTrigger : TutElement
             UIG.instance.isWaitingActivateFire = false;
             // The handler is added on each Activate and never removed here, so activating twice
             // makes one press call Next twice.
-            UIG.ActivateTutOnFire += new UIG.TutDeleGate(Next);
+            UIG.ActivateTutOnFire += Next;
         }
         else if (zoom)
         {
@@ -46,7 +46,7 @@ public class TutTrigger : TutElement
                 activateObject = UIG.instance.zoomSlider.gameObject;
             }
 
-            UIG.ActivateTutOnZoom += new UIG.TutDeleGate(Next);            
+            UIG.ActivateTutOnZoom += Next;            
         }
         // After the fallback above, so the default button or slider is shown too.
         ActivateObject();

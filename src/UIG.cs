@@ -121,8 +121,8 @@ public class UIG : MonoBehaviour
 
     public void SetTut(bool active)
     {
-        firstTut.gameObject.SetActive(active);
-        fixedCanvas.gameObject.SetActive(active);
+        firstTut.SetActive(active);
+        fixedCanvas.SetActive(active);
     }
 
     void Awake()
@@ -180,8 +180,7 @@ public class UIG : MonoBehaviour
 
     public void UpdateTargetRemainingGuide(int numberOfRemaing)
     {
-        Text txt = txtmissionGuide.GetComponent<Text>();
-        txt.text = "Targets Remaining : " + numberOfRemaing;
+        txtmissionGuide.GetComponent<Text>().text = "Targets Remaining : " + numberOfRemaing;
     }
 
 

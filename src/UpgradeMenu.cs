@@ -107,11 +107,11 @@ public class UpgradeMenu : UIBase
     /// <summary>
     /// Example: 3 shows "LEVEL 3" and "UPGRADE TO LEVEL 4".
     /// </summary>
-    public void SetLevel(int curlevelnumber)
+    public void SetLevel(int levelNumber)
     {
-        curLevelNumber = curlevelnumber;
-        txtCurLevel.text = "LEVEL " + curlevelnumber.ToString();
-        txtUpToLevel.text = "UPGRADE TO LEVEL " + (curlevelnumber + 1).ToString();
+        curLevelNumber = levelNumber;
+        txtCurLevel.text = "LEVEL " + levelNumber.ToString();
+        txtUpToLevel.text = "UPGRADE TO LEVEL " + (levelNumber + 1).ToString();
     }
 
     public void SetBuyButton()

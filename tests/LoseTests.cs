@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Issue 9: losing, and the hostage, attackers, time limit, car and helicopter missions, played from the missions menu.
+// Losing, and the hostage, attackers, time limit, car and helicopter missions, played from the missions menu.
 public class LoseTests
 {
 	// Barrett owned, equipped and upgraded (damage 44, range 220, stability 90, zoom 18): every scene is open to it.

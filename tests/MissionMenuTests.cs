@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 6: maps, missions, scenes, requirements and start, played from the menu's Missions screen.
+// Maps, missions, scenes, requirements and start, played from the menu's Missions screen.
 public class MissionMenuTests
 {
 	// A player past the tutorial (plus the given saved keys) on the missions screen of the first map.

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Issue 10: pause, settings, retry, menu and the testing menu, played in a mission scene.
+// Pause, settings, retry, menu and the testing menu, played in a mission scene.
 public class PauseTests
 {
 	// A player past the tutorial (plus saved keys) in a mission started from the missions screen: Citizens, or with

@@ -5,7 +5,7 @@ using GoogleMobileAds.Api;
 using UnityEngine.Purchasing;
 using Xunit;
 
-// Issue 7: the pay menu through the billing stand-in, reward and interstitial ads through the ad stand-in.
+// The pay menu through the billing stand-in, reward and interstitial ads through the ad stand-in.
 public class PayAdsTests
 {
 	// A player past the tutorial on the main menu.

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Issue 8: a mission played from the missions menu, from its start to the success screen and back to the menu.
+// A mission played from the missions menu, from its start to the success screen and back to the menu.
 public class PlayTests
 {
 	const string Ambush = "unlockedScene\ti2\ngun0range\ti1\n"; // scene 4 (two gunmen) unlocked, the M24's range at 120

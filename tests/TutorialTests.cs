@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Issue 11: the tutorial a first start leads to, its steps, and its completion remembered.
+// The tutorial a first start leads to, its steps, and its completion remembered.
 public class TutorialTests
 {
 	static Session Tutorial()

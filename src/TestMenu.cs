@@ -7,12 +7,12 @@ public class TestMenu : MonoBehaviour
 	public virtual void SetLstTestField()
 	{
 		// Assumes at most six fields; more would index past lstFieldsName.
-		for (int ii = 0; ii < lstTestFields.Count; ii++)
+		for (int i = 0; i < lstTestFields.Count; i++)
 		{
-			TestField temp = lstTestFields[ii];
-			temp.field = TestField.lstFieldsName[ii];
-			temp.factorBelong = TestField.lstFactorMinMax[ii];
-			temp.SetAtStart();
+			TestField testField = lstTestFields[i];
+			testField.field = TestField.lstFieldsName[i];
+			testField.factorBelong = TestField.lstFactorMinMax[i];
+			testField.SetAtStart();
 		}
 	}
 }
@@ -25,21 +25,21 @@ public class TestMenuMoneyGem : TestMenu
 		// Setup runs only on the first activation, so later openings keep the same slider state.
 		if (!firstActivate) { return; }
 		firstActivate = false;
-		for (int ii = 0; ii < lstTestFields.Count; ii++)
+		for (int i = 0; i < lstTestFields.Count; i++)
 		{
-			TestField temp = lstTestFields[ii];
+			TestField testField = lstTestFields[i];
 
 			// Matches on the field already set on each TestField; every non-money field is treated
 			// as gem.
-			if (temp.field == TestField.pMoneyStr)
+			if (testField.field == TestField.pMoneyStr)
 			{
-				temp.factorBelong = TestField.pMoneyObj;
+				testField.factorBelong = TestField.pMoneyObj;
 			}
 			else
 			{
-				temp.factorBelong = TestField.pGemObj;
+				testField.factorBelong = TestField.pGemObj;
 			}
-			temp.SetAtStart();
+			testField.SetAtStart();
 		}
 	}
 }
